@@ -37,9 +37,7 @@ public class LookAtCameraMapObject : MonoBehaviour
 
 				float angle = Mathf.Atan2(targetDir.y, targetDir.x) * Mathf.Rad2Deg;
 				Quaternion q = Quaternion.Euler(0.0f, 0.0f, angle);
-				// q[0] is the quaternion's x component, not an angle in degrees, and the y and z
-				// passed in are quaternion components too.
-				MovingObjects[i].transform.rotation = Quaternion.Euler(new Vector3(q[0], MovingObjects[i].transform.rotation.y, MovingObjects[i].transform.rotation.z));
+				MovingObjects[i].transform.rotation = q;
 			}
 		}
 	}
@@ -58,7 +56,7 @@ public class LookAtCameraMapObject : MonoBehaviour
 
 				float angle = Mathf.Atan2(targetDir.y, targetDir.x) * Mathf.Rad2Deg;
 				Quaternion q = Quaternion.Euler(0.0f, 0.0f, angle);
-				MovingObjects[i].transform.rotation = Quaternion.Euler(new Vector3(q[0], MovingObjects[i].transform.rotation.y, MovingObjects[i].transform.rotation.z));
+				MovingObjects[i].transform.rotation = q;
 			}
 		}
 	}

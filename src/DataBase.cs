@@ -6,10 +6,11 @@ using UnityEngine;
 /// "13_4" is the fourth line for level 13. Keys are plain strings, so "13_4" and "13_04" are
 /// different keys. Any code that builds a key must use the same unpadded decimal form. The values
 /// use Unity rich-text color tags, so they only render as intended in a text component with rich
-/// text enabled. All tables are instance fields, so every GameTutorial component builds its own
-/// copies when it is created.
+/// text enabled. These are the level tutorial's lines, held by the game's DataBase: GameTutorial
+/// reads them as GameControll.instance.dataBase.tutorialWoolyDialogENG["<level>_<step>"]. All
+/// tables are instance fields, so every DataBase component builds its own copies when it is created.
 /// </summary>
-public class GameTutorial : MonoBehaviour
+public partial class DataBase : MonoBehaviour
 {
 	/// <summary>
 	/// Hashtable collection initializers call Add for each entry. A duplicate key therefore throws
@@ -21,7 +22,7 @@ public class GameTutorial : MonoBehaviour
 	/// but runs to "1_6" in the DE table). Code that walks steps should stop at the first missing
 	/// key, not at a fixed count.
 	/// </summary>
-	private Hashtable tutorialWoolyDialogESP = new Hashtable {
+	public Hashtable tutorialWoolyDialogESP = new Hashtable {
 
 		{ "1_1", "<color=#2c9aa9>Combina</color> 2 o más <color=#2c9aa9>bloques</color> y cumple con los objetivos." },
 		{ "1_2", "<color=#2c9aa9>Explora</color> el tablero <color=#2c9aa9>deslizando</color> a la izquierda o a la derecha." },
@@ -141,7 +142,7 @@ public class GameTutorial : MonoBehaviour
 	/// English lines and the later ones hold French. A lookup can return either language depending
 	/// only on the level.
 	/// </summary>
-	private Hashtable tutorialWoolyDialogFR = new Hashtable {
+	public Hashtable tutorialWoolyDialogFR = new Hashtable {
 
         { "1_1", "<color=#2c9aa9>Tap your paws</color> on 2 or more <color=#2c9aa9>blocks</color> and clear the goals!." },
 		{ "1_2", "<color=#2c9aa9>Spin</color> the board by <color=#2c9aa9>scrolling</color> left or right" },
@@ -259,7 +260,7 @@ public class GameTutorial : MonoBehaviour
   /// on, the values are French text shared with the other tables. A change to one shared line has
   /// to be repeated in every table that holds it, because each table keeps its own literal copy.
   /// </summary>
-  private Hashtable tutorialWoolyDialogENG = new Hashtable {
+  public Hashtable tutorialWoolyDialogENG = new Hashtable {
 
         { "1_1", "<color=#2c9aa9>Tap your paws</color> on 2 or more <color=#2c9aa9>blocks</color> and clear the goals!." },
 		{ "1_2", "<color=#2c9aa9>Spin</color> the board by <color=#2c9aa9>scrolling</color> left or right" },
@@ -379,7 +380,7 @@ public class GameTutorial : MonoBehaviour
 	/// steps from the Spanish or English table would stop early here. Levels 143 to 276 hold French
 	/// text in this table.
 	/// </summary>
-	private Hashtable tutorialWoolyDialogDE = new Hashtable {
+	public Hashtable tutorialWoolyDialogDE = new Hashtable {
         { "1_1", "...Where am I? I must've been napping and... Oh no!, I'll miss the season finale! " },
 		{ "1_2", "Guapo: Meow" },
 		{ "1_3", "Guapo! I must've gone through your portal, I really need to go back." },
@@ -513,7 +514,7 @@ public class GameTutorial : MonoBehaviour
   /// Every key and value here is identical to the DE table above. Editing one table does not update
   /// the other.
   /// </summary>
-  private Hashtable tutorialWoolyDialogPR = new Hashtable {
+  public Hashtable tutorialWoolyDialogPR = new Hashtable {
         { "1_1", "...Where am I? I must've been napping and... Oh no!, I'll miss the season finale! " },
 		{ "1_2", "Guapo: Meow" },
 		{ "1_3", "Guapo! I must've gone through your portal, I really need to go back." },
@@ -647,7 +648,7 @@ public class GameTutorial : MonoBehaviour
 	/// Every key and value here is identical to the DE table. The rules on duplicate keys and
 	/// missing keys stated for the first table apply here as well.
 	/// </summary>
-	private Hashtable tutorialWoolyDialogIT = new Hashtable {
+	public Hashtable tutorialWoolyDialogIT = new Hashtable {
         { "1_1", "...Where am I? I must've been napping and... Oh no!, I'll miss the season finale! " },
 		{ "1_2", "Guapo: Meow" },
 		{ "1_3", "Guapo! I must've gone through your portal, I really need to go back." },
@@ -782,7 +783,7 @@ public class GameTutorial : MonoBehaviour
 	/// Every key and value here is identical to the DE table, including the mix of English lines up
 	/// to level 130 and French lines after it.
 	/// </summary>
-	private Hashtable tutorialWoolyDialogZH = new Hashtable {
+	public Hashtable tutorialWoolyDialogZH = new Hashtable {
         { "1_1", "...Where am I? I must've been napping and... Oh no!, I'll miss the season finale! " },
 		{ "1_2", "Guapo: Meow" },
 		{ "1_3", "Guapo! I must've gone through your portal, I really need to go back." },
@@ -918,7 +919,7 @@ public class GameTutorial : MonoBehaviour
 	/// produces a line that appears for this language alone; every other language returns null for
 	/// that key.
 	/// </summary>
-	private Hashtable tutorialWoolyDialogHI = new Hashtable {
+	public Hashtable tutorialWoolyDialogHI = new Hashtable {
         { "1_1", "...Where am I? I must've been napping and... Oh no!, I'll miss the season finale! " },
 		{ "1_2", "Guapo: Meow" },
 		{ "1_3", "Guapo! I must've gone through your portal, I really need to go back." },
@@ -1054,7 +1055,7 @@ public class GameTutorial : MonoBehaviour
 	/// constant strings, so it is folded into a single literal when the code is compiled and costs
 	/// nothing at runtime.
 	/// </summary>
-	private Hashtable tutorialWoolyDialogJAP = new Hashtable {
+	public Hashtable tutorialWoolyDialogJAP = new Hashtable {
         { "1_1", "...Where am I? I must've been napping and... Oh no!, I'll miss the season finale! " },
 		{ "1_2", "Guapo: Meow" },
 		{ "1_3", "Guapo! I must've gone through your portal, I really need to go back." },
@@ -1189,7 +1190,7 @@ public class GameTutorial : MonoBehaviour
 	/// Every key and value here is identical to the DE table. The steps for each level are numbered
 	/// consecutively from 1, which lets a caller stop at the first missing step.
 	/// </summary>
-	private Hashtable tutorialWoolyDialogCOR = new Hashtable {
+	public Hashtable tutorialWoolyDialogCOR = new Hashtable {
         { "1_1", "...Where am I? I must've been napping and... Oh no!, I'll miss the season finale! " },
 		{ "1_2", "Guapo: Meow" },
 		{ "1_3", "Guapo! I must've gone through your portal, I really need to go back." },
@@ -1323,7 +1324,7 @@ public class GameTutorial : MonoBehaviour
 	/// Every key and value here is identical to the DE table. The blank line after "5_4" is only
 	/// whitespace inside the initializer and does not add an entry.
 	/// </summary>
-	private Hashtable tutorialWoolyDialogRU = new Hashtable {
+	public Hashtable tutorialWoolyDialogRU = new Hashtable {
         { "1_1", "...Where am I? I must've been napping and... Oh no!, I'll miss the season finale! " },
 		{ "1_2", "Guapo: Meow" },
 		{ "1_3", "Guapo! I must've gone through your portal, I really need to go back." },

@@ -1,0 +1,189 @@
+// Stand-in for the engine's services: Time, Input, PlayerPrefs (kept in a file in the data
+// folder), Resources (blank placeholders), Application, Debug, Screen, the yield instructions and
+// the inspector attributes. Nothing is rendered and no sound is played.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+
+namespace UnityEngine
+{
+	public static class Time
+	{
+		public const float Step = 1f / 30f;
+		static int frames;
+		public static float time { get { return frames * Step; } }
+		public static float deltaTime { get { return Step; } }
+		public static float unscaledDeltaTime { get { return Step; } }
+		public static float unscaledTime { get { return time; } }
+		public static float timeScale = 1;
+		public static int frameCount { get { return frames; } }
+		internal static void Advance() { frames++; }
+		internal static void Reset() { frames = 0; }
+	}
+
+	public static class Input
+	{
+		static bool clickNext, clickNow;
+		public static Vector3 mousePosition;
+		// The host's `click`: the mouse button goes down in the next frame.
+		public static void Click() { clickNext = true; }
+		internal static void BeginFrame() { clickNow = clickNext; clickNext = false; }
+		internal static void EndFrame() { clickNow = false; }
+		public static bool GetMouseButtonDown(int button) { return button == 0 && clickNow; }
+		public static bool GetMouseButtonUp(int button) { return false; }
+		public static bool GetMouseButton(int button) { return false; }
+		public static int touchCount { get { return 0; } }
+	}
+
+	public static class PlayerPrefs
+	{
+		static Dictionary<string, string> values;
+		static string loadedFrom;
+
+		static string FilePath { get { return Path.Combine(Application.persistentDataPath, "prefs.txt"); } }
+
+		// One "key<TAB>value" a line; the file is read again when the data folder changes.
+		static Dictionary<string, string> Values
+		{
+			get
+			{
+				if (values == null || loadedFrom != FilePath)
+				{
+					loadedFrom = FilePath;
+					values = new Dictionary<string, string>();
+					if (File.Exists(FilePath))
+					{
+						foreach (string line in File.ReadAllLines(FilePath))
+						{
+							int tab = line.IndexOf('\t');
+							if (tab > 0) values[line.Substring(0, tab)] = line.Substring(tab + 1);
+						}
+					}
+				}
+				return values;
+			}
+		}
+
+		static void Set(string key, string value) { Values[key] = value; Save(); }
+		public static void Save()
+		{
+			Directory.CreateDirectory(Application.persistentDataPath);
+			File.WriteAllLines(FilePath, Values.Select(p => p.Key + "\t" + p.Value));
+		}
+		public static void SetInt(string key, int value) { Set(key, value.ToString(CultureInfo.InvariantCulture)); }
+		public static void SetFloat(string key, float value) { Set(key, value.ToString("R", CultureInfo.InvariantCulture)); }
+		public static void SetString(string key, string value) { Set(key, value.Replace("\n", " ")); }
+		public static int GetInt(string key, int defaultValue = 0)
+		{
+			return Values.TryGetValue(key, out string v) && int.TryParse(v, NumberStyles.Integer, CultureInfo.InvariantCulture, out int i) ? i : defaultValue;
+		}
+		public static float GetFloat(string key, float defaultValue = 0)
+		{
+			return Values.TryGetValue(key, out string v) && float.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out float f) ? f : defaultValue;
+		}
+		public static string GetString(string key, string defaultValue = "")
+		{
+			return Values.TryGetValue(key, out string v) ? v : defaultValue;
+		}
+		public static bool HasKey(string key) { return Values.ContainsKey(key); }
+		public static void DeleteKey(string key) { if (Values.Remove(key)) Save(); }
+		public static void DeleteAll() { Values.Clear(); Save(); }
+		public static IEnumerable<KeyValuePair<string, string>> All { get { return Values.OrderBy(p => p.Key, StringComparer.Ordinal); } }
+	}
+
+	public enum SystemLanguage { English, Spanish, French, German, Portuguese, Italian, Chinese, Japanese, Korean, Russian, Unknown }
+	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+	public enum RuntimePlatform { Android, IPhonePlayer, LinuxPlayer }
+
+	public static class Application
+	{
+		// The data folder: the host sets it from GAME_DATA (default ./data).
+		public static string persistentDataPath = "data";
+		public static SystemLanguage systemLanguage = SystemLanguage.English;
+		public static RuntimePlatform platform = RuntimePlatform.LinuxPlayer;
+		public static string version = "1.0";
+		public static NetworkReachability internetReachability
+		{
+			get
+			{
+				bool up = System.Net.NetworkInformation.NetworkInterface.GetIsNetworkAvailable();
+				return up ? NetworkReachability.ReachableViaLocalAreaNetwork : NetworkReachability.NotReachable;
+			}
+		}
+		public static readonly List<string> OpenedUrls = new List<string>();
+		public static void OpenURL(string url)
+		{
+			OpenedUrls.Add(url);
+			Console.WriteLine("[open url] " + url);
+		}
+		public static void Quit() { Console.WriteLine("[quit]"); }
+	}
+
+	public static class Debug
+	{
+		public static void Log(object message) { Console.WriteLine(message); }
+		public static void LogWarning(object message) { Console.WriteLine("[warning] " + message); }
+		public static void LogError(object message) { Console.WriteLine("[error] " + message); }
+		public static void LogException(Exception e) { Console.WriteLine("[exception] " + e); }
+	}
+
+	public struct Resolution
+	{
+		public int width, height;
+	}
+
+	public static class Screen
+	{
+		public static int width = 1080;
+		public static int height = 1920;
+		public static Resolution currentResolution { get { return new Resolution { width = width, height = height }; } }
+	}
+
+	// Missing art is blank: every load gives a placeholder of the asked type named after the path.
+	public static class Resources
+	{
+		public static T Load<T>(string path) where T : Object, new() { return new T { name = path }; }
+		public static Object Load(string path) { return new Object { name = path }; }
+		public static T[] LoadAll<T>(string path) where T : Object, new() { return new T[0]; }
+	}
+
+	public class YieldInstruction { }
+	public class WaitForSeconds : YieldInstruction
+	{
+		public readonly float seconds;
+		public WaitForSeconds(float seconds) { this.seconds = seconds; }
+	}
+	public class WaitForEndOfFrame : YieldInstruction { }
+	public abstract class CustomYieldInstruction : IEnumerator
+	{
+		public abstract bool keepWaiting { get; }
+		public object Current { get { return null; } }
+		public bool MoveNext() { return keepWaiting; }
+		public void Reset() { }
+	}
+	public class WaitUntil : CustomYieldInstruction
+	{
+		readonly Func<bool> predicate;
+		public WaitUntil(Func<bool> predicate) { this.predicate = predicate; }
+		public override bool keepWaiting { get { return !predicate(); } }
+	}
+	public class WaitWhile : CustomYieldInstruction
+	{
+		readonly Func<bool> predicate;
+		public WaitWhile(Func<bool> predicate) { this.predicate = predicate; }
+		public override bool keepWaiting { get { return predicate(); } }
+	}
+
+	[AttributeUsage(AttributeTargets.Field)] public class SerializeField : Attribute { }
+	[AttributeUsage(AttributeTargets.Field)] public class HideInInspector : Attribute { }
+	[AttributeUsage(AttributeTargets.Field, AllowMultiple = true)] public class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
+	[AttributeUsage(AttributeTargets.Field)] public class TooltipAttribute : Attribute { public TooltipAttribute(string tooltip) { } }
+	[AttributeUsage(AttributeTargets.Field)] public class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
+	[AttributeUsage(AttributeTargets.Field)] public class TextAreaAttribute : Attribute { public TextAreaAttribute() { } public TextAreaAttribute(int min, int max) { } }
+	[AttributeUsage(AttributeTargets.Field, AllowMultiple = true)] public class SpaceAttribute : Attribute { public SpaceAttribute() { } public SpaceAttribute(float height) { } }
+	[AttributeUsage(AttributeTargets.Method)] public class ContextMenu : Attribute { public ContextMenu(string name) { } }
+	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)] public class RequireComponent : Attribute { public RequireComponent(Type type) { } }
+}

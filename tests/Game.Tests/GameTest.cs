@@ -1,0 +1,38 @@
+using System;
+using System.IO;
+using Host;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Game.Tests
+{
+	/// <summary>Each test starts the game afresh, with its own empty data folder.</summary>
+	public abstract class GameTest : IDisposable
+	{
+		protected readonly string dataFolder = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
+
+		protected GameTest()
+		{
+			Engine.Reset();
+			Commands.Start(dataFolder);
+		}
+
+		public void Dispose()
+		{
+			Engine.Reset();
+			Directory.Delete(dataFolder, true);
+		}
+
+		protected static void Run(params string[] lines) { foreach (string line in lines) Commands.Run(line); }
+
+		protected static GameObject Obj(string path) { return GameObject.Find(path); }
+
+		protected static T Get<T>(string path) { return GameObject.Find(path).GetComponent<T>(); }
+
+		protected static string Text(string path) { return Get<UnityEngine.UI.Text>(path).text; }
+
+		protected static string Txt(string key) { return GameControll.instance.dataBase.getInGameText(key); }
+	}
+}
