@@ -7,7 +7,7 @@ namespace Host
 	/// The game's scenes, built in code: the objects, the game's real components on them, and
 	/// the references between them that the jobs use. What is left null gets a placeholder.
 	/// </summary>
-	public static class Scenes
+	public static partial class Scenes
 	{
 		// GameControll and its DataBase live across scenes, as DontDestroyOnLoad keeps them.
 		static void EnsureGameControll(SceneBuilder b)

@@ -4,7 +4,7 @@ using UnityEngine;
 /// The game's controller: one instance, kept across scenes, that every screen reaches first
 /// through GameControll.instance. It holds the game's DataBase (texts and data tables).
 /// </summary>
-public class GameControll : MonoBehaviour
+public partial class GameControll : MonoBehaviour
 {
 	public static GameControll instance;
 
