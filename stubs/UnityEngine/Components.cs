@@ -16,6 +16,7 @@ namespace UnityEngine
 	{
 		public readonly Dictionary<string, Vector2> textureOffsets = new Dictionary<string, Vector2>();
 		public Color color = Color.white;
+		public Texture mainTexture;
 		public Material() { }
 		public Material(Material source) { name = source?.name; }
 		public void SetTextureOffset(string property, Vector2 offset) { textureOffsets[property] = offset; }
