@@ -9,7 +9,7 @@ using UnityEngine;
 namespace Host
 {
 	/// <summary>
-	/// The player's commands, one a line: load, tap, click, wait, show, prefs, quit.
+	/// The player's commands, one a line: load, tap, touch, swipe, click, wait, show, prefs, quit.
 	/// </summary>
 	public static class Commands
 	{
@@ -24,6 +24,10 @@ namespace Host
 					break;
 				case "tap":
 					Tap(words[1], words.Skip(2).ToArray());
+					break;
+				case "touch":
+				case "swipe":
+					Touch(words.Skip(1).Select(int.Parse).ToArray());
 					break;
 				case "click":
 					Input.Click();
@@ -66,6 +70,24 @@ namespace Host
 			ParameterInfo[] ps = m.GetParameters();
 			object[] values = ps.Select((p, i) => i < args.Length ? Convert(args[i], p.ParameterType) : p.DefaultValue).ToArray();
 			return m.Invoke(component, values);
+		}
+
+		// `touch R C`, `swipe R1 C1 R2 C2 ...`: a finger down on the tower's block at each cell in
+		// turn, a frame on each, lifted on the last; then 1.5 s of game time for the tower to settle.
+		public static void Touch(params int[] cells)
+		{
+			TowerControll tower = GameControll.instance == null ? null : GameControll.instance.towerControll;
+			if (tower == null) throw new ArgumentException("no tower: load a level first");
+			GameObject block = null;
+			for (int i = 0; i + 1 < cells.Length; i += 2)
+			{
+				block = tower.blockGrid[cells[i], cells[i + 1]];
+				EasyTouch.FingerDown(block);
+				Engine.Frame();
+			}
+			EasyTouch.FingerUp(block);
+			Engine.Frame();
+			Engine.Run(1.5f);
 		}
 
 		static object Convert(string arg, Type type)

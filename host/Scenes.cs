@@ -27,6 +27,7 @@ namespace Host
 			camera.tag = "MainCamera";
 			camera.transform.position = new Vector3(0, 0, -10);
 			if (scene == "map") Map(b);
+			else if (scene.StartsWith("level ")) Level(b, int.Parse(scene.Substring(6)));
 			else throw new System.ArgumentException("no scene " + scene);
 			b.FillPlaceholders();
 			Engine.EndLoad();

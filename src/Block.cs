@@ -1,0 +1,169 @@
+using System.Collections;
+using UnityEngine;
+
+/// <summary>
+/// One block of the tower, at its cell [ren, col]: its colour, the power-up and goal it may
+/// carry, the marks a selection leaves on it, its pop (open and close) when a chain takes it,
+/// and its fall to a lower cell when blocks below it go.
+/// </summary>
+public class Block : MonoBehaviour
+{
+	public int ren;
+	public int col;
+	public int color;
+	public Animator anim;
+	// Anchor points: where walkers climb, jump and walk, and the block's own mesh.
+	public Transform climbPointR;
+	public Transform jumpPoint;
+	public Transform walkPoint;
+	public Transform blockMesh;
+	public float fallSpeed = 25f;
+
+	public bool open;
+	public bool visited;
+	public bool isBussyFalling;
+	// A chain took it: it leaves the tower when the column closes up.
+	public bool popped;
+	public bool isDetachable = true;
+	public bool staticBlock;
+	public bool isDetachableDummy;
+	public bool playSound;
+	// 'n' no hit, or the side the chain beside it hits from: 'u', 'd', 'l', 'r'.
+	public char colateralHit = 'n';
+	public int gemValue = -1;
+	public bool webReady;
+	// The power-up on the block (its kind is its index in the tower's blockPowerUps), the goal
+	// on it, the walker it holds.
+	[System.NonSerialized] public Transform powerUpInstance;
+	public int powerUpType = -1;
+	[System.NonSerialized] public Transform winConditionInstance;
+	[System.NonSerialized] public Transform capturedNPC;
+
+	Vector3 target;
+
+	// The cell it stands in: it falls there from where it is.
+	public void moveTo(int r, Vector3 position)
+	{
+		ren = r;
+		name = "Block_" + ren + "_" + col;
+		target = position;
+		isBussyFalling = transform.localPosition != target;
+	}
+
+	void Update()
+	{
+		if (isBussyFalling)
+		{
+			transform.localPosition = Vector3.MoveTowards(transform.localPosition, target, fallSpeed * Time.deltaTime);
+			isBussyFalling = transform.localPosition != target;
+		}
+	}
+
+	public void setPowerUp(Transform prefab, int color)
+	{
+		if (powerUpInstance != null)
+		{
+			Destroy(powerUpInstance.gameObject);
+		}
+		this.color = color;
+		powerUpInstance = Instantiate(prefab, transform);
+		powerUpType = System.Array.IndexOf(GameControll.instance.towerControll.blockPowerUps, prefab);
+	}
+
+	public void playPower()
+	{
+		anim.SetTrigger("power");
+	}
+
+	public void executeColateralHit()
+	{
+		anim.SetTrigger("hit_" + colateralHit);
+		colateralHit = 'n';
+	}
+
+	// Opens in its turn of the chain (order of total) and closes a moment later.
+	public void OpenCloseDelayed(int order, int total)
+	{
+		StartCoroutine(openClose(0.3f * order / Mathf.Max(total, 1)));
+	}
+
+	IEnumerator openClose(float delay)
+	{
+		yield return new WaitForSeconds(delay);
+		open = true;
+		anim.SetBool("open", true);
+		if (playSound)
+		{
+			GameControll.instance.soundControll.play(GameControll.instance.soundControll.popSound);
+			playSound = false;
+		}
+		yield return new WaitForSeconds(0.1f);
+		open = false;
+		anim.SetBool("open", false);
+	}
+
+	public void playStar()
+	{
+		anim.SetTrigger("star");
+	}
+
+	// The tutorial's highlights: the cells to take, the power-up to touch.
+	public void tutorialScale()
+	{
+		transform.localScale = new Vector3(1.2f, 1.2f, 1.2f);
+	}
+
+	public void tutorialPUScale()
+	{
+		transform.localScale = new Vector3(1.4f, 1.4f, 1.4f);
+	}
+
+	public void resetScale()
+	{
+		transform.localScale = Vector3.one;
+	}
+
+	// Goals on blocks (the goals' issue gives these their rules): a plain block has none, so a
+	// chain's hit on it is done at once.
+	public bool isValidWinCondition(int color)
+	{
+		return false;
+	}
+
+	public int updateConditionHits(int color)
+	{
+		return winConditionInstance == null ? 0 : winConditionInstance.GetComponent<WinCondition>().hits;
+	}
+
+	public void spawnUpdateConditionParticle()
+	{
+	}
+
+	// Walkers (their issue gives these their rules).
+	public void KillVoodieDelayed(int order, int total)
+	{
+	}
+
+	public void fireWeb(Material webMaterial, Transform webParticle)
+	{
+	}
+
+	public bool isOcluded()
+	{
+		return false;
+	}
+
+	public override string Describe()
+	{
+		string s = "color" + (color + 1);
+		if (powerUpInstance != null)
+		{
+			s += " power=" + powerUpInstance.name;
+		}
+		if (popped)
+		{
+			s += " popped";
+		}
+		return s;
+	}
+}
