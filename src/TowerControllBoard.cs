@@ -440,7 +440,7 @@ public partial class TowerControll : MonoBehaviour
 		{
 			return;
 		}
-		if (matchFirst == null || !isAdjacent(matchFirst.gameObject, b.gameObject) || isDiagonal(matchFirst.gameObject, b.gameObject))
+		if (matchFirst == null || GameControll.instance.armedPowerUp != 0 || !isAdjacent(matchFirst.gameObject, b.gameObject) || isDiagonal(matchFirst.gameObject, b.gameObject))
 		{
 			matchFirst = touchPowerUp(b) ? null : b;
 			return;
