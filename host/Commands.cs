@@ -24,6 +24,7 @@ namespace Host
 					break;
 				case "tap":
 					Tap(words[1], words.Skip(2).ToArray());
+					Engine.EndOfFrame();
 					break;
 				case "click":
 					Input.Click();
@@ -108,6 +109,7 @@ namespace Host
 			CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
 			CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 			Application.persistentDataPath = Path.GetFullPath(dataFolder);
+			UnityEngine.SceneManagement.SceneManager.Loader = Scenes.Load;
 			Directory.CreateDirectory(Application.persistentDataPath);
 		}
 	}

@@ -21,7 +21,7 @@ namespace Host
 		{
 			Console.WriteLine("> " + line);
 			try { Commands.Run(line); }
-			catch (Exception e) { Console.WriteLine("[error] " + (e.InnerException ?? e).Message); }
+			catch (Exception e) { Console.WriteLine("[error] " + (e.InnerException ?? e).Message); if (Environment.GetEnvironmentVariable("GAME_DEBUG") != null) Console.WriteLine(e); }
 		}
 	}
 }

@@ -103,7 +103,7 @@ namespace Host
 
 		static bool IsSerialized(FieldInfo f)
 		{
-			if (f.IsStatic || f.IsInitOnly || f.IsNotSerialized) return false;
+			if (f.IsStatic || f.IsInitOnly || f.GetCustomAttribute<NonSerializedAttribute>() != null) return false;
 			return f.IsPublic || f.GetCustomAttribute<SerializeField>() != null;
 		}
 
@@ -118,8 +118,10 @@ namespace Host
 			if (typeof(Component).IsAssignableFrom(type))
 			{
 				if (type.IsAbstract || depth <= 0) return null;
-				Component c = Obj(name, owner.transform).AddComponent(type);
-				if (c.GetType().Assembly == typeof(GameControll).Assembly) Fill(c, depth - 1);
+				// A placeholder of the game's own classes stays inactive, so it runs nothing by itself.
+				bool own = type.Assembly == typeof(GameControll).Assembly;
+				Component c = Obj(name, owner.transform, !own).AddComponent(type);
+				if (own) Fill(c, depth - 1);
 				return c;
 			}
 			if (typeof(UnityEngine.Object).IsAssignableFrom(type) && !type.IsAbstract && type.GetConstructor(Type.EmptyTypes) != null)

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -20,9 +21,9 @@ namespace Host
 		public static void Load(string scene)
 		{
 			Engine.UnloadScene();
-			Engine.BeginLoad();
 			SceneBuilder b = new SceneBuilder();
 			EnsureGameControll(b);
+			Engine.BeginLoad();
 			Camera camera = b.Add<Camera>("Main Camera");
 			camera.tag = "MainCamera";
 			camera.transform.position = new Vector3(0, 0, -10);
@@ -37,7 +38,7 @@ namespace Host
 		{
 			Transform canvas = b.Add<Canvas>("MapCanvas").transform;
 
-			b.Add<BottomBarTranslation>("BottomBar", canvas);
+			b.Add<BottomBarTranslation>("BottomBar", canvas).gameObject.AddComponent<ChangeOrder>();
 
 			foreach (string window in new[] { "isItWaitWindow", "isItErrorWindow", "isItLoginWindow" })
 			{
@@ -88,11 +89,197 @@ namespace Host
 
 			b.Add<airDrier>("AirDrier", world);
 
+			MapWindows(b, canvas);
+			Store(b, canvas);
+			Album(b, canvas);
+
 			LookAtCameraMapObject look = b.Add<LookAtCameraMapObject>("MapObjects", world);
 			look.MovingObjects = b.Objs("MapObject", 2, look.transform);
 			look.MovingObjects[0].transform.position = new Vector3(3, -3, 0);
 			look.MovingObjects[1].transform.position = new Vector3(-3, -3, 0);
 			foreach (GameObject o in look.MovingObjects) o.AddComponent<MeshRenderer>();
+		}
+
+		// A window that opens with a scale tween: closed (scale zero) until its button opens it.
+		static WindowAnimation Window(SceneBuilder b, string name, Transform parent)
+		{
+			WindowAnimation window = b.Add<WindowAnimation>(name, parent);
+			window.transform.localScale = Vector3.zero;
+			return window;
+		}
+
+		static Button ButtonWithLabel(SceneBuilder b, string name, Transform parent)
+		{
+			Button button = b.Add<Button>(name, parent);
+			b.Add<Text>("Label", button.transform);
+			return button;
+		}
+
+		static void MapWindows(SceneBuilder b, Transform canvas)
+		{
+			ShowEvent specialEvent = b.Add<ShowEvent>("ShowEvent", canvas);
+			specialEvent.windowEvent = Window(b, "EventWindow", specialEvent.transform).gameObject;
+			specialEvent.windowEvent2 = Window(b, "EventReminderWindow", specialEvent.transform).gameObject;
+			specialEvent.blockPanel = b.Obj("blockPanel", specialEvent.transform, false);
+			specialEvent.fTimer = b.Obj("fTimer", specialEvent.transform);
+			specialEvent.TimerText = b.Add<Text>("TimerText", specialEvent.fTimer.transform);
+			specialEvent.tabMenu = GameObject.Find("MapCanvas/BottomBar");
+
+			ShowEndless endless = b.Add<ShowEndless>("ShowEndless", canvas);
+			endless.windowEndless = Window(b, "EndlessWindow", endless.transform).gameObject;
+			b.Objs("Part", 3, endless.windowEndless.transform);
+			b.Add<PowerUpActivation>("Boosters", endless.windowEndless.transform);
+
+			ShowCanjeador redeem = b.Add<ShowCanjeador>("ShowCanjeador", canvas);
+			redeem.canjeador = b.Add<InSelectLevel>("RedeemWindow", redeem.transform, false).gameObject;
+			redeem.screenLoad = b.Add<Loading>("LoadingScreen", redeem.transform, false).gameObject;
+
+			ShowGift gift = b.Add<ShowGift>("ShowGift", canvas);
+			gift.gift = b.Obj("GiftWindow", gift.transform);
+			gift.gift.transform.localScale = Vector3.zero;
+			gift.Tittle = b.Add<Text>("Tittle", gift.gift.transform);
+			gift.ButonText = b.Add<Text>("ButonText", gift.gift.transform);
+			AnimationGift giftBox = b.Add<AnimationGift>("GiftBox", gift.gift.transform);
+			giftBox.tapa = b.Add<Image>("tapa", giftBox.transform).gameObject;
+			giftBox.tapa.GetComponent<Image>().material = new Material { name = "lid" };
+
+			LifeShowGet lifes = Window(b, "LifesWindow", canvas).gameObject.AddComponent<LifeShowGet>();
+			lifes.gameObject.AddComponent<BuyLife>().LifeWindowController = lifes;
+			lifes.btnBuyLifes = ButtonWithLabel(b, "BuyLifes", lifes.transform).gameObject;
+			lifes.btnVideoAd = ButtonWithLabel(b, "VideoAd", lifes.transform);
+			lifes.Highligth = b.Add<ReadLifes>("LifesCounter", canvas);
+			lifes.Highligth.fullLifesSign = b.Obj("FullSign", lifes.Highligth.transform, false);
+
+			RouletteButtonController roulette = b.Add<RouletteButtonController>("RouletteButton", canvas);
+			GameObject lockObject = b.Obj("Lock", roulette.transform, false);
+			b.Add<Text>("LockLevel", lockObject.transform);
+			SceneBuilder.Set(roulette, "lockObject", lockObject);
+			SceneBuilder.Set(roulette, "buttonText", b.Add<Text>("Caption", roulette.transform));
+			SceneBuilder.Set(roulette, "windowToManage", Window(b, "RouletteWindow", canvas));
+			SceneBuilder.Set(roulette, "shakerController", roulette.gameObject.AddComponent<UIObjectShaker>());
+			SceneBuilder.Set(roulette, "shineController", roulette.gameObject.AddComponent<UIUVShineController>());
+			b.Add<Button>("Icon", roulette.transform);
+		}
+
+		static void Store(SceneBuilder b, Transform canvas)
+		{
+			Transform store = b.Add<Translationstore>("Store", canvas).transform;
+
+			SetSales sales = b.Add<SetSales>("Sales", store);
+			sales.content = b.Obj("Content", sales.transform).transform;
+			foreach (string item in new[] { "Coins", "Bundles", "Sale", "Specials" }) b.Obj(item, sales.content);
+
+			SetPromos promos = b.Add<SetPromos>("Promos", store);
+			promos.contentPromos = b.Obj("contentPromos", promos.transform, false);
+			GameObject[] promo = new GameObject[4];
+			for (int i = 0; i < 4; i++)
+			{
+				TimerBtn timer = b.Add<TimerBtn>("promo" + (i + 1), promos.contentPromos.transform, false);
+				timer.textoTime = b.Add<Text>("textoTime", timer.transform);
+				promo[i] = timer.gameObject;
+			}
+			promos.promo1 = promo[0];
+			promos.promo2 = promo[1];
+			promos.promo3 = promo[2];
+			promos.promo4 = promo[3];
+
+			ShowWinOffer winOffer = b.Add<ShowWinOffer>("ShowWinOffer", store);
+			WindowAnimation offerWindow = Window(b, "OfferWindow", store);
+			SceneBuilder.Set(winOffer, "offerWindowAnimation", offerWindow);
+			SceneBuilder.Set(winOffer, "noConnectionWin", Window(b, "NoConnectionWindow", store));
+			SceneBuilder.Set(winOffer, "storeObject", store.gameObject);
+
+			TimerOffer flashOffer = b.Add<TimerOffer>("FlashOffer", store);
+			flashOffer.gameObject.AddComponent<ProductData>();
+			flashOffer.gameObject.AddComponent<WindowAnimation>();
+			flashOffer.timer = b.Add<Text>("timer", flashOffer.transform);
+		}
+
+		// Templates that the game instantiates live under an inactive root, as prefabs do.
+		static Transform Prefabs(SceneBuilder b)
+		{
+			return (Engine.Roots.Find(r => r.name == "Prefabs") ?? b.Obj("Prefabs", null, false)).transform;
+		}
+
+		static GameObject CatSlot(SceneBuilder b)
+		{
+			AlbumCatItem slot = b.Add<AlbumCatItem>("CatSlot", Prefabs(b));
+			Transform t = slot.transform;
+			slot.Name = b.Add<Text>("Name", t);
+			slot.PhotoContainder = b.Add<Image>("Photo", t);
+			slot.Crown = b.Add<Image>("Crown", t).gameObject;
+			slot.IndicadorOne = b.Add<Image>("IndicadorOne", t);
+			slot.IndicadorTwo = b.Add<Image>("IndicadorTwo", t);
+			slot.RandomElement = b.Obj("RandomElement", t, false);
+			slot.PrizeElement = b.Obj("PrizeElement", t, false);
+			slot.PrizeText = b.Add<Text>("PrizeText", slot.PrizeElement.transform);
+			slot.NotificationObject = b.Obj("NewBadge", t, false);
+			slot.ExclusiveElements = b.Obj("ExclusiveElements", t, false);
+			slot.ExclusiveText = b.Add<Text>("ExclusiveText", slot.ExclusiveElements.transform);
+			slot.TimerText = b.Add<Text>("TimerText", slot.ExclusiveElements.transform);
+			slot.LevelUnockElements = b.Obj("LevelLock", t, false);
+			slot.LevelUnlockNumber = b.Add<Text>("LevelUnlockNumber", slot.LevelUnockElements.transform);
+			slot.LevelUnlockText = b.Add<Text>("LevelUnlockText", slot.LevelUnockElements.transform);
+			b.Add<Button>("Button", t);
+			return slot.gameObject;
+		}
+
+		static GameObject ItemSlot(SceneBuilder b)
+		{
+			ItemObject slot = b.Add<ItemObject>("ItemSlot", Prefabs(b));
+			slot.Background = b.Add<Image>("Background", slot.transform);
+			slot.ActiveElements = b.Obj("ActiveElements", slot.transform);
+			slot.InactiveElements = b.Obj("InactiveElements", slot.transform);
+			slot.ItemImage = b.Add<Image>("ItemImage", slot.ActiveElements.transform);
+			slot.IndicadorOne = b.Add<Image>("IndicadorOne", slot.transform);
+			slot.IndicadorTwo = b.Add<Image>("IndicadorTwo", slot.transform);
+			return slot.gameObject;
+		}
+
+		static void Album(SceneBuilder b, Transform canvas)
+		{
+			GiftsManager gifts = b.Add<GiftsManager>("GiftsManager", canvas);
+			gifts.coinsText = b.Add<Text>("Coins", gifts.transform);
+			gifts.coinsText.text = "" + PlayerPrefs.GetInt("coins");
+
+			AlbumController album = Window(b, "Album", canvas).gameObject.AddComponent<AlbumController>();
+			Transform t = album.transform;
+			Transform tabs = b.Obj("Tabs", t).transform;
+			SceneBuilder.Set(album, "CatsButton", b.Add<Image>("CatsButton", tabs).gameObject);
+			SceneBuilder.Set(album, "ItemsButton", b.Add<Image>("ItemsButton", tabs).gameObject);
+			SceneBuilder.Set(album, "ProgressButton", b.Add<Image>("ProgressButton", tabs).gameObject);
+			SceneBuilder.Set(album, "CatsButtonImage", GameObject.Find("Tabs/CatsButton").GetComponent<Image>());
+			SceneBuilder.Set(album, "ItemsButtonImage", GameObject.Find("Tabs/ItemsButton").GetComponent<Image>());
+			GameObject cats = b.Obj("CatsContainer", t), items = b.Obj("ItemsContainer", t, false), progress = b.Obj("ProgressContainer", t, false);
+			SceneBuilder.Set(album, "CatsContainer", cats);
+			SceneBuilder.Set(album, "ItemsContainer", items);
+			SceneBuilder.Set(album, "ProgressContainer", progress);
+			SceneBuilder.Set(album, "Pivots", b.Objs("Pivot", 1 + GameControll.instance.Cats.Length, cats.transform).Select(o => o.transform).ToArray());
+			SceneBuilder.Set(album, "PivotsItems", b.Objs("ItemPivot", 70, items.transform).Select(o => o.transform).ToArray());
+			SceneBuilder.Set(album, "worldButons", b.Objs("World", GameControll.instance.numberPlayableLevelsInGame / 70, t, false));
+			SceneBuilder.Set(album, "ProgressObjects", b.Add<UnityEngine.UI.ProceduralImage.ProceduralImage>("ProgressFill", progress.transform));
+			SceneBuilder.Set(album, "ProgressObjectsSlider", b.Add<Slider>("ProgressSlider", progress.transform));
+			SceneBuilder.Set(album, "CatObject", CatSlot(b));
+			SceneBuilder.Set(album, "ItemObject", ItemSlot(b));
+			SceneBuilder.Set(album, "shopWindow", Window(b, "ShopWindow", canvas));
+			SceneBuilder.Set(album, "buyCatWindow", Window(b, "BuyCatWindow", canvas));
+			SceneBuilder.Set(album, "ActiveSprite", new Sprite { name = "tabActive" });
+			SceneBuilder.Set(album, "InactiveSprite", new Sprite { name = "tabInactive" });
+			album.crownSprite = new Sprite { name = "crownColour" };
+			album.crownBW = new Sprite { name = "crownGrey" };
+
+			CatInfoWindow info = Window(b, "CatInfoWindow", canvas).gameObject.AddComponent<CatInfoWindow>();
+			info.album = album;
+			SceneBuilder.Set(album, "InfoWindow", info.gameObject);
+			SceneBuilder.Set(album, "CatParticuleObject", b.Obj("CatParticles", canvas, false));
+			CatPickupController pickup = b.Add<CatPickupController>("CatPickup", canvas, false);
+			SceneBuilder.Set(album, "CatPickUp", pickup);
+
+			AlbumNotificationsController badges = b.Add<AlbumNotificationsController>("Badges", canvas);
+			badges.NotificationObject = b.Obj("AlbumBadge", badges.transform, false);
+			badges.OptionsNotification = b.Obj("OptionsBadge", badges.transform, false);
+			badges.AchievementsNotification = b.Obj("AchievementsBadge", badges.transform, false);
+			SceneBuilder.Set(album, "UINotifications", badges);
 		}
 	}
 }

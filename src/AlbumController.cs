@@ -691,9 +691,9 @@ public class AlbumController : MonoBehaviour
 			TittleText.text = GameControll.instance.dataBase.getInGameText("Scrapbook_Title");
 			// Sibling order sets draw order: the tab moved last is drawn on top, which is how the
 			// active tab appears in front.
-			CatsButton.transform.SetAsFirstSibling();
+			ItemsButton.transform.SetAsFirstSibling();
 			ProgressButton.transform.SetAsFirstSibling();
-			ItemsButton.transform.SetAsLastSibling();
+			CatsButton.transform.SetAsLastSibling();
 			CatsButtonImage.sprite = ActiveSprite;
 			ItemsButtonImage.sprite = InactiveSprite;
 			CanPressTheCatsButton = false;
@@ -715,9 +715,9 @@ public class AlbumController : MonoBehaviour
 		if (CanPressTheItemsButton)
 		{
 			TittleText.text = GameControll.instance.dataBase.getInGameText("Scrapbook_Title");
-			CatsButton.transform.SetAsLastSibling();
+			CatsButton.transform.SetAsFirstSibling();
 			ProgressButton.transform.SetAsFirstSibling();
-			ItemsButton.transform.SetAsFirstSibling();
+			ItemsButton.transform.SetAsLastSibling();
 			CatsButtonImage.sprite = InactiveSprite;
 			ItemsButtonImage.sprite = ActiveSprite;
 			CanPressTheCatsButton = true;

@@ -20,5 +20,6 @@ public partial class GameControll : MonoBehaviour
 		}
 		instance = this;
 		DontDestroyOnLoad(gameObject);
+		LoadCats();
 	}
 }

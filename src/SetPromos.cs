@@ -58,16 +58,16 @@ public class SetPromos : MonoBehaviour {
 			break;
 		case 2:
 			promo2.GetComponent<TimerBtn> ().saveTime (2);
-			promo1.GetComponent<TimerBtn> ().setTime (2);
+			promo2.GetComponent<TimerBtn> ().setTime (2);
 
 			break;
 		case 3:
 			promo3.GetComponent<TimerBtn> ().saveTime (3);
-			promo1.GetComponent<TimerBtn> ().setTime (3);
+			promo3.GetComponent<TimerBtn> ().setTime (3);
 			break;
 		case 4:
 			promo4.GetComponent<TimerBtn> ().saveTime (4);
-			promo1.GetComponent<TimerBtn> ().setTime (4);
+			promo4.GetComponent<TimerBtn> ().setTime (4);
 			break;
 		}
 	}
@@ -80,13 +80,13 @@ public class SetPromos : MonoBehaviour {
 				promo1.GetComponent<TimerBtn> ().setTime (1);
 			}
 			if (PlayerPrefs.GetInt ("promo2") == 1) {
-				promo1.GetComponent<TimerBtn> ().setTime (2);
+				promo2.GetComponent<TimerBtn> ().setTime (2);
 			}
 			if (PlayerPrefs.GetInt ("promo3") == 1) {
-				promo1.GetComponent<TimerBtn> ().setTime (3);
+				promo3.GetComponent<TimerBtn> ().setTime (3);
 			}
 			if (PlayerPrefs.GetInt ("promo4") == 1) {
-				promo1.GetComponent<TimerBtn> ().setTime (4);
+				promo4.GetComponent<TimerBtn> ().setTime (4);
 			}
 
 

@@ -146,17 +146,24 @@ namespace UnityEngine
 			foreach (Action hook in frameHooks.ToArray()) hook();
 			foreach (MonoBehaviour mb in Live()) if (Running(mb) && started.Contains(mb)) Call(mb, "LateUpdate");
 			Input.EndFrame();
+			EndOfFrame();
+		}
+
+		// The end of a frame: the Destroy calls that are due, then a scene asked for by LoadScene.
+		public static void EndOfFrame()
+		{
 			foreach (var d in toDestroy.Where(d => d.Value <= Time.time + 1e-5f).ToList())
 			{
 				toDestroy.Remove(d);
 				DestroyNow(d.Key);
 			}
+			SceneManagement.SceneManager.LoadPending();
 		}
 
 		public static void Run(float seconds)
 		{
-			int frames = Mathf.RoundToInt(seconds / Time.deltaTime);
-			for (int i = 0; i < frames; i++) Frame();
+			float end = Time.time + seconds;
+			while (Time.time + 1e-4f < end) Frame();
 		}
 
 		static List<MonoBehaviour> Live() { return Components.OfType<MonoBehaviour>().Where(c => !c.destroyed).ToList(); }

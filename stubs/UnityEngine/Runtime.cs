@@ -147,7 +147,20 @@ namespace UnityEngine
 	{
 		public static T Load<T>(string path) where T : Object, new() { return new T { name = path }; }
 		public static Object Load(string path) { return new Object { name = path }; }
-		public static T[] LoadAll<T>(string path) where T : Object, new() { return new T[0]; }
+		public static Object Load(string path, Type type)
+		{
+			Object placeholder = (Object)Activator.CreateInstance(type);
+			placeholder.name = path;
+			return placeholder;
+		}
+		// A sheet is read whole: a blank sheet of SheetSize placeholders named path_0, path_1...
+		public const int SheetSize = 100;
+		public static T[] LoadAll<T>(string path) where T : Object, new()
+		{
+			T[] sheet = new T[SheetSize];
+			for (int i = 0; i < SheetSize; i++) sheet[i] = new T { name = path + "_" + i };
+			return sheet;
+		}
 	}
 
 	public class YieldInstruction { }
@@ -186,4 +199,22 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Field, AllowMultiple = true)] public class SpaceAttribute : Attribute { public SpaceAttribute() { } public SpaceAttribute(float height) { } }
 	[AttributeUsage(AttributeTargets.Method)] public class ContextMenu : Attribute { public ContextMenu(string name) { } }
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)] public class RequireComponent : Attribute { public RequireComponent(Type type) { } }
+}
+
+namespace UnityEngine.SceneManagement
+{
+	// Scene loading: the host builds scenes in code, so it hands in the loader. As in Unity, the
+	// new scene comes at the end of the frame in which it was asked for.
+	public static class SceneManager
+	{
+		public static Action<string> Loader;
+		static string pending;
+		public static void LoadScene(string sceneName) { pending = sceneName; }
+		internal static void LoadPending()
+		{
+			string scene = pending;
+			pending = null;
+			if (scene != null && Loader != null) Loader(scene);
+		}
+	}
 }
