@@ -1,7 +1,7 @@
 // Stand-in for Unity IAP (UnityEngine.Purchasing): a billing service, so no store is reached and
 // nothing is ever paid. Initialize answers at once with the products the game added to its
-// ConfigurationBuilder, priced from this folder's prices.txt ("id<TAB>price<TAB>currency" lines,
-// copied next to the program). Every purchase is declined (OnPurchaseFailed, PaymentDeclined), and
+// ConfigurationBuilder, priced from this folder's prices.txt ("name<TAB>price<TAB>currency" lines,
+// copied next to the program; a product's name is the last dot-separated part of its id). Every purchase is declined (OnPurchaseFailed, PaymentDeclined), and
 // no earlier purchase is ever replayed. Only a test's own call to StandardPurchasingModule.TestPay
 // makes a purchase go through.
 using System;
@@ -121,7 +121,7 @@ namespace UnityEngine.Purchasing
 		public static void Initialize(IStoreListener listener, ConfigurationBuilder builder)
 		{
 			Dictionary<string, ProductMetadata> prices = Store.Prices();
-			List<Product> products = builder.products.Select(d => prices.TryGetValue(d.id, out ProductMetadata m)
+			List<Product> products = builder.products.Select(d => prices.TryGetValue(d.id.Substring(d.id.LastIndexOf('.') + 1), out ProductMetadata m)
 				? new Product(d, m, true) : new Product(d, new ProductMetadata("", 0, ""), false)).ToList();
 			if (!products.Any(p => p.availableToPurchase))
 			{
@@ -172,7 +172,7 @@ namespace UnityEngine.Purchasing
 			return selling.Where(s => s.lastStarted == productId).OrderBy(s => s.startedAt).LastOrDefault() ?? selling.LastOrDefault();
 		}
 
-		// prices.txt next to the program: id, price (invariant decimal) and ISO currency, tab-separated.
+		// prices.txt next to the program: name, price (invariant decimal) and ISO currency, tab-separated.
 		internal static Dictionary<string, ProductMetadata> Prices()
 		{
 			var prices = new Dictionary<string, ProductMetadata>();
