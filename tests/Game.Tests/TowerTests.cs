@@ -129,6 +129,22 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void PawTutorialNamesTheCatAndChoosingThePawIsItsStep()
+		{
+			for (int level = 1; level < 11; level++) SqlQuery.saveLevel(level, 1, 100, false);
+			Run("load level 11");
+			Assert.Equal(Line("11_1").Replace("Guapo", GameControll.instance.getCurrentCatName()), Tutorial.dialogText.text);
+			Run("touch 0 0", "tap GameHuds.usePowerUp 1");
+			Assert.Equal(Line("11_4"), Tutorial.dialogText.text);
+			Assert.Equal(1.2f, B(5, 1).transform.localScale.x);
+			GameObject paw = Tower.blockGrid[5, 1];
+			Run("touch 5 1");
+			Assert.True(paw == null);
+			Assert.True(Tutorial.disableTutorial);
+			Assert.Equal("2", Text("BlockPU/Count"));
+		}
+
+		[Fact]
 		public void WinSavesTheLevelAndOpensTheNextOne()
 		{
 			Run("load level 1");
