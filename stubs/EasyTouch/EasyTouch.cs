@@ -17,7 +17,7 @@ public class EasyTouch : MonoBehaviour
 	public static event TouchDownHandler On_TouchDown;
 	public static event TouchUpHandler On_TouchUp;
 
-	// The host's finger: down (or dragged) over picked for a frame, then lifted.
+	// The host's finger, down (or dragged) over picked for a frame; FingerUp lifts it.
 	public static void FingerDown(GameObject picked)
 	{
 		if (On_TouchDown != null) On_TouchDown(new Gesture { pickedObject = picked });
