@@ -50,7 +50,7 @@ namespace Host
 		}
 
 		// `tap Class.method args` or `tap Class#i.method args`: the button wired to that public
-		// method on the first (or i-th) active component of that class.
+		// method on the first (or i-th) component of that class, active ones first.
 		public static object Tap(string target, params string[] args)
 		{
 			int dot = target.LastIndexOf('.');
@@ -61,7 +61,8 @@ namespace Host
 				index = int.Parse(typeName.Substring(typeName.IndexOf('#') + 1));
 				typeName = typeName.Substring(0, typeName.IndexOf('#'));
 			}
-			Component component = Engine.AllObjects().Where(g => g.activeInHierarchy)
+			// Active ones first; a button may also be wired to a window that is still closed.
+			Component component = Engine.AllObjects().OrderBy(g => !g.activeInHierarchy)
 				.SelectMany(g => g.GetComponents<Component>())
 				.Where(c => c.GetType().Name == typeName && (!(c is Behaviour b) || b.enabled))
 				.ElementAtOrDefault(index);

@@ -93,6 +93,7 @@ namespace Host
 			MapWindows(b, canvas);
 			Store(b, canvas);
 			Album(b, canvas);
+			Gifts(b, canvas);
 
 			LookAtCameraMapObject look = b.Add<LookAtCameraMapObject>("MapObjects", world);
 			look.MovingObjects = b.Objs("MapObject", 2, look.transform);
@@ -281,6 +282,95 @@ namespace Host
 			badges.OptionsNotification = b.Obj("OptionsBadge", badges.transform, false);
 			badges.AchievementsNotification = b.Obj("AchievementsBadge", badges.transform, false);
 			SceneBuilder.Set(album, "UINotifications", badges);
+		}
+
+		// A component of the scene being built, found by its object's name, active or not.
+		static T Named<T>(string name)
+		{
+			return Engine.AllObjects().First(o => o.name == name).GetComponent<T>();
+		}
+
+		static GiftBoxController GiftBox(SceneBuilder b, string name, Transform parent)
+		{
+			GiftBoxController box = b.Add<GiftBoxController>(name, parent);
+			box.box = b.Obj("Box", box.transform, false);
+			box.animator = box.gameObject.AddComponent<Animator>();
+			return box;
+		}
+
+		// The prize pop-up: one item per kind of present, laid on a circle when won.
+		static VFXPickupManager PrizePopup(SceneBuilder b, Transform canvas, Transform coinsLabel)
+		{
+			VFXPickupManager prize = b.Add<VFXPickupManager>("Prize", canvas, false);
+			SceneBuilder.Set(prize, "BackGroundPanel", b.Obj("BackGroundPanel", prize.transform, false));
+			SceneBuilder.Set(prize, "BetterRewards", b.Obj("BetterRewards", prize.transform, false));
+			UnlimitedPowerUpController circle = b.Add<UnlimitedPowerUpController>("Circle", prize.transform);
+			circle.zIsForward = true;
+			SceneBuilder.Set(circle, "amazingAnimator", b.Add<Animator>("Amazing", circle.transform));
+			SceneBuilder.Set(circle, "freeAnimator", b.Add<Animator>("Free", circle.transform));
+			circle.frameFX = b.Obj("FrameFX", circle.transform, false);
+			b.Add<ParticleSystem>("Sparks", circle.frameFX.transform);
+			circle.frameFXBall = b.Obj("Ball", b.Obj("BallHolder", circle.transform).transform);
+			SceneBuilder.Set(circle, "frameFXpos", b.Objs("FramePos", 5, circle.transform).Select(o => o.transform).ToArray());
+			Transform bag = b.Obj("Bag", canvas).transform;
+			string[] kinds = System.Enum.GetNames(typeof(GiftsManager.TypeOfPresent));
+			int[] subtitles = { 1, 2, 3, -1, 4, -1, -1, -1, 0, -1, -1 };
+			circle.PowerupArray = new CurveAnimation[kinds.Length];
+			for (int i = 0; i < kinds.Length; i++)
+			{
+				GameObject item = b.Obj(kinds[i], circle.transform, false);
+				CurveAnimation flight;
+				if (i == (int)GiftsManager.TypeOfPresent.Monedas)
+				{
+					PickupCoinAnimation coin = item.AddComponent<PickupCoinAnimation>();
+					coin.coinImage = item.AddComponent<Image>();
+					coin.coinSprites = Enumerable.Range(0, 3).Select(n => new Sprite { name = "coins" + n }).ToArray();
+					circle.pickupCoin = coin;
+					flight = coin;
+				}
+				else
+				{
+					UnlimitedPowerUpAnimation animation = item.AddComponent<UnlimitedPowerUpAnimation>();
+					SceneBuilder.Set(animation, "typeIndex", subtitles[i]);
+					SceneBuilder.Set(animation, "subtitleGO", b.Add<Text>("Subtitle", item.transform, false).gameObject);
+					flight = animation;
+				}
+				flight.caption = b.Add<Text>("Caption", item.transform, false);
+				flight.finalPosGO = i == (int)GiftsManager.TypeOfPresent.Monedas ? coinsLabel.gameObject : bag.gameObject;
+				circle.PowerupArray[i] = flight;
+			}
+			return prize;
+		}
+
+		static void Gifts(SceneBuilder b, Transform canvas)
+		{
+			SoundControll sound = b.Add<SoundControll>("Sound", canvas);
+			sound.source = sound.gameObject.AddComponent<AudioSource>();
+			sound.starSounds = new[] { new AudioClip { name = "star" } };
+
+			GiftsManager manager = Named<GiftsManager>("GiftsManager");
+			VFXPickupManager prize = PrizePopup(b, canvas, manager.coinsText.transform);
+			manager.PrizeObject = prize.gameObject;
+			manager.prizePickUp = prize;
+
+			MapGifts gifts = b.Add<MapGifts>("MapGifts", canvas);
+			gifts.GiftInMap = GiftBox(b, "GiftInMap", gifts.transform).gameObject;
+			gifts.SecondGiftInMap = GiftBox(b, "SecondGiftInMap", gifts.transform).gameObject;
+			gifts.FirstGiftInMap = GiftBox(b, "FirstGiftInMap", gifts.transform).gameObject;
+			gifts.timeToWait = 1;
+			gifts.CatObject = b.Obj("NewCat", gifts.transform, false);
+			gifts.CatPickUp = Named<CatPickupController>("CatPickup");
+			gifts.PrizeObject = prize.gameObject;
+			gifts.prizePickUp = prize;
+			SceneBuilder.Set(gifts, "UINotifications", Named<AlbumNotificationsController>("Badges"));
+			SceneBuilder.Set(gifts, "Album", Named<AlbumController>("Album"));
+
+			AchivementComponent achievements = Window(b, "Achievements", canvas).gameObject.AddComponent<AchivementComponent>();
+			achievements.gameObject.SetActive(false);
+			AchivementCard card = b.Add<AchivementCard>("Card", Prefabs(b));
+			foreach (string field in new[] { "cardDescription", "cardReward", "cardID", "cardCount", "cardTitle" }) SceneBuilder.Set(card, field, b.Add<Text>(field, card.transform));
+			achievements.achievementCard = card.transform;
+			achievements.cardContainer = b.Obj("Cards", achievements.transform).transform;
 		}
 	}
 }

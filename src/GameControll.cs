@@ -22,4 +22,10 @@ public partial class GameControll : MonoBehaviour
 		DontDestroyOnLoad(gameObject);
 		LoadCats();
 	}
+
+	/// <summary>The world of a level: 0 for levels 1 to 35, 1 for 36 to 70, and so on.</summary>
+	public int GetWorldNumber(int level)
+	{
+		return (level - 1) / 35;
+	}
 }

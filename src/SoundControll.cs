@@ -9,6 +9,7 @@ public class SoundControll : MonoBehaviour
 	public AudioClip popSound;
 	public AudioClip powerUpSound;
 	public AudioClip comboSound;
+	public AudioClip[] starSounds;
 
 	void Awake()
 	{

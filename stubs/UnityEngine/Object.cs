@@ -82,6 +82,7 @@ namespace UnityEngine
 
 		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get { return activeSelf_; } }
+		[Obsolete("Unity's old name for activeSelf")] public bool active { get { return activeSelf_; } set { SetActive(value); } }
 		public bool activeInHierarchy
 		{
 			get { return !destroyed && activeSelf_ && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
