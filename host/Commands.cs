@@ -66,7 +66,10 @@ namespace Host
 				.SelectMany(g => g.GetComponents<Component>())
 				.Where(c => c.GetType().Name == typeName && (!(c is Behaviour b) || b.enabled))
 				.ElementAtOrDefault(index);
-			if (component == null) throw new ArgumentException("no active " + typeName + " #" + index);
+			// Else the name is an object's: the first of its components with that method.
+			component = component ?? Engine.AllObjects().Where(g => g.name == typeName).OrderBy(g => !g.activeInHierarchy)
+				.SelectMany(g => g.GetComponents<Component>()).FirstOrDefault(c => c.GetType().GetMethods().Any(m => m.Name == method));
+			if (component == null) throw new ArgumentException("no " + typeName + " #" + index);
 			MethodInfo m = component.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public)
 				.First(x => x.Name == method && x.GetParameters().Count(p => !p.IsOptional) <= args.Length && x.GetParameters().Length >= args.Length);
 			ParameterInfo[] ps = m.GetParameters();

@@ -306,6 +306,7 @@ namespace Host
 			SceneBuilder.Set(prize, "BetterRewards", b.Obj("BetterRewards", prize.transform, false));
 			UnlimitedPowerUpController circle = b.Add<UnlimitedPowerUpController>("Circle", prize.transform);
 			circle.zIsForward = true;
+			SceneBuilder.Set(prize, "powerUpController", circle);
 			SceneBuilder.Set(circle, "amazingAnimator", b.Add<Animator>("Amazing", circle.transform));
 			SceneBuilder.Set(circle, "freeAnimator", b.Add<Animator>("Free", circle.transform));
 			circle.frameFX = b.Obj("FrameFX", circle.transform, false);
@@ -313,6 +314,8 @@ namespace Host
 			circle.frameFXBall = b.Obj("Ball", b.Obj("BallHolder", circle.transform).transform);
 			SceneBuilder.Set(circle, "frameFXpos", b.Objs("FramePos", 5, circle.transform).Select(o => o.transform).ToArray());
 			Transform bag = b.Obj("Bag", canvas).transform;
+			bag.gameObject.AddComponent<VFXDestinationController>();
+			coinsLabel.gameObject.AddComponent<VFXDestinationController>();
 			string[] kinds = System.Enum.GetNames(typeof(GiftsManager.TypeOfPresent));
 			int[] subtitles = { 1, 2, 3, -1, 4, -1, -1, -1, 0, -1, -1 };
 			circle.PowerupArray = new CurveAnimation[kinds.Length];

@@ -45,9 +45,9 @@ public class CurveAnimation : MonoBehaviour
 		{
 			PlaySFX();
 		}
-		if (finalPosGO != null)
+		VFXDestinationController destination = finalPosGO != null ? finalPosGO.GetComponent<VFXDestinationController>() : null;
+		if (destination != null)
 		{
-			VFXDestinationController destination = finalPosGO.GetComponent<VFXDestinationController>() ?? finalPosGO.AddComponent<VFXDestinationController>();
 			destination.ScalePickup(1, 0.3f, AnimationCurve.Linear(0, 0, 1, 1));
 		}
 		gameObject.SetActive(false);

@@ -144,13 +144,13 @@ public class MapGifts : MonoBehaviour
 			{
 				if (DataBaseLastLevel == maxLevelInWorld - 18)
 				{
-                    isItACat = false;
+                    isItACat = true;
 					SecondGiftInMap.GetComponent<GiftBoxController>().showGift();
 					SecondGiftInMap.GetComponent<GiftBoxController>().Open();
 				}
 				else
 				{
-                    isItACat = true;
+                    isItACat = false;
 					GiftInMap.GetComponent<GiftBoxController>().showGift();
 					GiftInMap.GetComponent<GiftBoxController>().Open();
 				}
