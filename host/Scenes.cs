@@ -94,6 +94,7 @@ namespace Host
 			Store(b, canvas);
 			Album(b, canvas);
 			Gifts(b, canvas);
+			Tutorials(b, canvas);
 
 			LookAtCameraMapObject look = b.Add<LookAtCameraMapObject>("MapObjects", world);
 			look.MovingObjects = b.Objs("MapObject", 2, look.transform);
@@ -152,7 +153,8 @@ namespace Host
 			lifes.Highligth = b.Add<ReadLifes>("LifesCounter", canvas);
 			lifes.Highligth.fullLifesSign = b.Obj("FullSign", lifes.Highligth.transform, false);
 
-			RouletteButtonController roulette = b.Add<RouletteButtonController>("RouletteButton", canvas);
+			Transform buttons = b.Obj("MapButtons", canvas).transform;
+			RouletteButtonController roulette = b.Add<RouletteButtonController>("RouletteButton", buttons);
 			GameObject lockObject = b.Obj("Lock", roulette.transform, false);
 			b.Add<Text>("LockLevel", lockObject.transform);
 			SceneBuilder.Set(roulette, "lockObject", lockObject);
@@ -374,6 +376,62 @@ namespace Host
 			foreach (string field in new[] { "cardDescription", "cardReward", "cardID", "cardCount", "cardTitle" }) SceneBuilder.Set(card, field, b.Add<Text>(field, card.transform));
 			achievements.achievementCard = card.transform;
 			achievements.cardContainer = b.Obj("Cards", achievements.transform).transform;
+		}
+
+		// A locked-until-a-level button: its caption, and the lock with its level.
+		static T LockedButton<T>(SceneBuilder b, string name, Transform parent) where T : ButtonController
+		{
+			T button = b.Add<T>(name, parent);
+			GameObject lockObject = b.Obj("Lock", button.transform, false);
+			b.Add<Text>("LockLevel", lockObject.transform);
+			SceneBuilder.Set(button, "lockObject", lockObject);
+			SceneBuilder.Set(button, "buttonText", b.Add<Text>("Caption", button.transform));
+			return button;
+		}
+
+		// The map's one-time tutorials, the mascot and the window manager.
+		static void Tutorials(SceneBuilder b, Transform canvas)
+		{
+			Transform buttons = canvas.Find("MapButtons");
+			ShowButtonUI tutorials = b.Add<ShowButtonUI>("ShowButtonUI", canvas);
+			tutorials.rouletteBC = buttons.Find("RouletteButton").GetComponent<RouletteButtonController>();
+			tutorials.endless = LockedButton<ButtonController>(b, "EndlessButton", buttons);
+			tutorials.btn_Endless_text = tutorials.endless.transform.Find("Caption").GetComponent<Text>();
+			tutorials.starjar = b.Obj("StarJar", buttons);
+			tutorials.scoreStar2 = b.Add<Text>("scoreStar2", tutorials.starjar.transform);
+			tutorials.shopButton = b.Obj("ShopButton", buttons);
+			tutorials.btn_Shop_text = b.Add<Text>("Caption", tutorials.shopButton.transform);
+			tutorials.LifesButton = b.Obj("LifesButton", buttons);
+			tutorials.AlbumRealButton = b.Obj("AlbumButton", buttons);
+			tutorials.DlcButton = b.Obj("DlcButton", buttons);
+			tutorials.Buttonbosster = b.Obj("BoosterButton", buttons);
+			tutorials.tutorialComponent = b.Obj("TutorialOverlay", buttons);
+			tutorials.backPanel = b.Obj("backPanel", tutorials.tutorialComponent.transform, false);
+			tutorials.dialogTutorialMAP = b.Obj("Dialog", tutorials.tutorialComponent.transform, false);
+			tutorials.dialogText = b.Add<Text>("dialogText", tutorials.dialogTutorialMAP.transform);
+			tutorials.tapContinue = b.Add<Text>("tapContinue", tutorials.dialogTutorialMAP.transform);
+			tutorials.hand = b.Obj("Hand", tutorials.tutorialComponent.transform, false);
+			foreach (string copy in new[] { "starjarFull", "Imageshop", "DlcImage", "LifesImage", "AlbumImageButton", "Imagenbosster", "ContestImage" })
+			{
+				typeof(ShowButtonUI).GetField(copy).SetValue(tutorials, b.Obj(copy, tutorials.tutorialComponent.transform, false));
+			}
+			tutorials.ImageshopText = b.Add<Text>("Caption", tutorials.Imageshop.transform);
+			tutorials.AlbumImageText = b.Add<Text>("Caption", tutorials.AlbumImageButton.transform);
+			tutorials.tutorialCanvas = canvas.GetComponent<Canvas>();
+			tutorials.MenuWindow = Window(b, "MenuWindow", canvas);
+			tutorials.WindowMan = b.Add<ManagerWindow_v2>("WindowManager", canvas);
+
+			MoveOnPath marker = b.Add<MoveOnPath>("PlayerMarker", canvas);
+			marker.levelLabel = b.Add<Text>("Level", marker.transform);
+			marker.levelWindow = Window(b, "LevelWindow", canvas);
+			marker.levelWindowText = b.Add<Text>("Level", marker.levelWindow.transform);
+			tutorials.levelWindowController = marker;
+			tutorials.givePowerUpController = b.Add<PowerUpActivation>("Boosters", marker.levelWindow.transform);
+
+			TyIntroAnimationSequence intro = b.Add<TyIntroAnimationSequence>("Mascot", canvas);
+			intro.spineTiger = b.Add<Spine.Unity.SkeletonGraphic>("Tiger", intro.transform);
+			tutorials.spineTiger = intro.spineTiger;
+			b.Add<StarSliderPickup>("StarSlider", canvas);
 		}
 	}
 }

@@ -33,7 +33,7 @@ public partial class GameControll
 	/// <summary>The UIIndex of every unlocked cat.</summary>
 	public List<int> avaibleCats = new List<int>();
 
-	public int numberPlayableLevelsInGame = 350;
+	public int numberPlayableLevelsInGame = 1050;
 
 	void LoadCats()
 	{

@@ -108,9 +108,11 @@ public partial class GameControll
 		logLevelEnd(0, "loose");
 	}
 
-	// The level's end for analytics: how it ended, and its stats with the combo counters.
+	// The level's end for analytics: how it ended, and its stats with the combo counters. The
+	// map then knows the player comes back from a level (its booster tutorial waits for that).
 	void logLevelEnd(int stars, string status)
 	{
+		PlayerPrefs.SetInt("backflvl", 1);
 		SyveRel.FBAnalytics.GA_levelFinished(level, maxLevel, (int)typeGameplay, stars);
 		SyveRel.FBAnalytics.GA_LevelStats(level, maxLevel, stars, actualPoints, maxCombo, midCombo, numCombo, (int)(Time.time - levelStartTime), status);
 	}

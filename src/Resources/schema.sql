@@ -11,7 +11,8 @@ CREATE TABLE IF NOT EXISTS SpecialEvent (
 	level INTEGER PRIMARY KEY,
 	stars INTEGER NOT NULL DEFAULT 0
 );
--- getValues answers a whole row: id, name, available, priority, window, level.
+-- getValues answers a whole row: id, name, available, priority, the window (the object and
+-- the method that open it) and the level it unlocks at.
 CREATE TABLE IF NOT EXISTS StackWindows (
 	id INTEGER PRIMARY KEY,
 	name TEXT NOT NULL UNIQUE,
@@ -21,9 +22,9 @@ CREATE TABLE IF NOT EXISTS StackWindows (
 	level INTEGER NOT NULL DEFAULT 0
 );
 INSERT OR IGNORE INTO StackWindows (id, name, available, priority, window, level) VALUES
-	(1, 'Get_giftlvl', 0, 1, 'GiftWindow', 0),
-	(2, 'SE_win', 0, 2, 'EventWindow', 24),
-	(3, 'SE_win2', 0, 3, 'EventReminderWindow', 24),
-	(4, 'WindowOffer', 0, 4, 'WinOffer', 0),
-	(5, 'Roulette', 0, 5, 'RouletteWindow', 9),
-	(6, 'Endless', 0, 6, 'EndlessWindow', 36);
+	(1, 'Get_giftlvl', 0, 1, 'MapGifts.ShowPresentWindow', 0),
+	(2, 'SE_win', 0, 2, 'ShowEvent.ShowSpecialEventWindow', 24),
+	(3, 'SE_win2', 0, 3, 'ShowEvent.ShowSpecialEventWindow2', 24),
+	(4, 'WindowOffer', 0, 4, 'ShowWinOffer.showWindow', 0),
+	(5, 'Roulette', 0, 5, 'RouletteWindow.ShowWindow', 9),
+	(6, 'Endless', 0, 6, 'ShowEndless.showEndless', 1050);

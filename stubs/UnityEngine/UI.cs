@@ -97,7 +97,7 @@ namespace UnityEngine.UI
 
 	public class ScrollRect : Behaviour { public RectTransform content; }
 
-	public class Canvas : Behaviour { public int sortingOrder; public bool overrideSorting; }
+	public class Canvas : Behaviour { public int sortingOrder; public bool overrideSorting; public string sortingLayerName = "Default"; }
 	public class CanvasGroup : Behaviour { public float alpha = 1; public bool interactable = true, blocksRaycasts = true; }
 
 	public class ContentSizeFitter : Behaviour

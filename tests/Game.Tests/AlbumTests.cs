@@ -84,7 +84,7 @@ namespace Game.Tests
 		{
 			PassLevels(34);
 			Run("load map", "tap AlbumController.OpenAlbum true", "tap AlbumController.ChangeTabToProgress", "wait 1.5");
-			Assert.Equal(35f / 350f, Get<Slider>("Album/ProgressContainer/ProgressSlider").value, 3);
+			Assert.Equal(35f / 1050f, Get<Slider>("Album/ProgressContainer/ProgressSlider").value, 3);
 		}
 
 		[Fact]

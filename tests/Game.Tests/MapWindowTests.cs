@@ -199,7 +199,7 @@ namespace Game.Tests
 		public void LockedButtonShinesAndShakesAndOpensOnceUnlocked()
 		{
 			Run("load map");
-			RouletteButtonController button = Get<RouletteButtonController>("MapCanvas/RouletteButton");
+			RouletteButtonController button = Get<RouletteButtonController>("MapButtons/RouletteButton");
 			Host.SceneBuilder.Set(button, "unlockLvl", 8);
 			button.ButtonState = ButtonController.ButtonStates.Locked;
 			Assert.Equal("9", Text("RouletteButton/Lock/LockLevel"));
