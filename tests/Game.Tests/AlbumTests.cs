@@ -7,13 +7,9 @@ namespace Game.Tests
 {
 	public class AlbumTests : GameTest
 	{
-		static void PassLevels(int upTo) { for (int i = 1; i <= upTo; i++) SqlQuery.saveLevel(i, 3, 1000, false); }
-
 		static AlbumCatItem[] Slots() { return Obj("Album/CatsContainer").GetComponentsInChildren<AlbumCatItem>(); }
 
 		static AlbumCatItem Slot(string name) { return Slots().First(s => s.Name.text == name); }
-
-		static float Scale(string path) { return Obj(path).transform.localScale.x; }
 
 		[Fact]
 		public void AlbumListsRandomThenUnlockedThenLockedThenForSale()

@@ -34,5 +34,10 @@ namespace Game.Tests
 		protected static string Text(string path) { return Get<UnityEngine.UI.Text>(path).text; }
 
 		protected static string Txt(string key) { return GameControll.instance.dataBase.getInGameText(key); }
+
+		protected static float Scale(string path) { return Obj(path).transform.localScale.x; }
+
+		// The furthest level reached is the one after the last passed.
+		protected static void PassLevels(int upTo) { for (int i = 1; i <= upTo; i++) SqlQuery.saveLevel(i, 3, 1000, false); }
 	}
 }

@@ -8,8 +8,6 @@ namespace Game.Tests
 {
 	public class GiftTests : GameTest
 	{
-		static void PassLevels(int upTo) { for (int i = 1; i <= upTo; i++) SqlQuery.saveLevel(i, 3, 1000, false); }
-
 		static string[] PrizeItems()
 		{
 			return Obj("Prize/Circle").GetComponentsInChildren<CurveAnimation>().Select(c => c.name + ":" + c.caption.text).ToArray();

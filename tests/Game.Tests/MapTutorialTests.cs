@@ -6,8 +6,6 @@ namespace Game.Tests
 {
 	public class MapTutorialTests : GameTest
 	{
-		static void ReachLevel(int level) { for (int i = 1; i < level; i++) SqlQuery.saveLevel(i, 3, 1000, false); }
-
 		static bool Shown(string name) { return Obj("TutorialOverlay/" + name) != null; }
 
 		// A map button is raised when it is drawn after the overlay; a copy when it shows on it.
@@ -20,13 +18,13 @@ namespace Game.Tests
 		[Fact]
 		public void RouletteIsLockedBelowLevelNineAndButtonsHoldTheirCaptions()
 		{
-			ReachLevel(8);
+			PassLevels(7);
 			Run("load map");
 			Assert.Equal("10", Text("RouletteButton/Lock/LockLevel"));
 			Assert.Equal(Txt("Endless_b"), Text("EndlessButton/Caption"));
 			Assert.Equal(Txt("n_store"), Text("ShopButton/Caption"));
 			Engine.Reset();
-			ReachLevel(9);
+			PassLevels(8);
 			Run("load map");
 			Assert.Null(Obj("RouletteButton/Lock"));
 		}
@@ -39,7 +37,7 @@ namespace Game.Tests
 		[InlineData(18, 5, "tutorialShop1", "Imageshop")]
 		public void EachTutorialPlaysOnceAtItsLevelAndAClickUndoesIt(int level, int count, string key, string raised)
 		{
-			ReachLevel(level);
+			PassLevels(level - 1);
 			PlayerPrefs.SetInt("TutorialCount", count);
 			Run("load map", "wait 3.5");
 			Assert.Equal(Txt(key), Text("Dialog/dialogText"));
@@ -57,7 +55,7 @@ namespace Game.Tests
 		[Fact]
 		public void ATutorialWaitsForTheCounterToMatchItsLevel()
 		{
-			ReachLevel(9);
+			PassLevels(8);
 			PlayerPrefs.SetInt("TutorialCount", 1);
 			Run("load map", "wait 3.5");
 			Assert.False(Shown("Dialog"));
@@ -67,7 +65,7 @@ namespace Game.Tests
 		[Fact]
 		public void LevelFiveGivesTheStarterBoostersAndShowsTheBoosterTutorialAfterALevel()
 		{
-			ReachLevel(5);
+			PassLevels(4);
 			PlayerPrefs.SetInt("TutorialCount", 1);
 			PlayerPrefs.SetInt("backflvl", 1);
 			Run("load map");
@@ -84,7 +82,7 @@ namespace Game.Tests
 		[Fact]
 		public void FullStarJarOpensTheLevelGiftWhenDismissed()
 		{
-			ReachLevel(6);
+			PassLevels(5);
 			PlayerPrefs.SetInt("TutorialCount", 9);
 			Run("load map");
 			ShowButtonUI tutorials = Get<ShowButtonUI>("MapCanvas/ShowButtonUI");

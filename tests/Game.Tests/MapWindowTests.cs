@@ -10,8 +10,6 @@ namespace Game.Tests
 	{
 		static string SecondsAgo(double seconds) { return "" + (new TimeSpan(DateTime.Now.Ticks).TotalSeconds - seconds); }
 
-		static float Scale(string path) { return Obj(path).transform.localScale.x; }
-
 		[Fact]
 		public void SpecialEventIsHiddenAfterItsDatesAndItsResetRunsOnce()
 		{
