@@ -16,6 +16,7 @@ namespace Host
 			if (GameControll.instance != null) return;
 			GameControll control = b.Add<GameControll>("GameControll");
 			control.dataBase = control.gameObject.AddComponent<DataBase>();
+			control.gameObject.AddComponent<SyveRel.FBAnalytics>();
 		}
 
 		public static void Load(string scene)
@@ -92,6 +93,7 @@ namespace Host
 			MapWindows(b, canvas);
 			Store(b, canvas);
 			Album(b, canvas);
+			StoreScene(b, canvas);
 
 			LookAtCameraMapObject look = b.Add<LookAtCameraMapObject>("MapObjects", world);
 			look.MovingObjects = b.Objs("MapObject", 2, look.transform);
