@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
@@ -103,12 +102,11 @@ public class GiftsManager : MonoBehaviour
 		}
 	}
 
-	// Unlimited lives for the given seconds more, from now or from the end of those running.
+	// Unlimited lives for the given seconds more, on the lives timer of the "LifesDirector".
 	void AddUnlimitedLives(int seconds)
 	{
-		double now = new TimeSpan(DateTime.Now.Ticks).TotalSeconds;
-		double ends = PlayerPrefs.GetInt("Unlimited") == 1 ? double.Parse(PlayerPrefs.GetString("UnlimitedEnds", "0")) : 0;
-		PlayerPrefs.SetString("UnlimitedEnds", "" + (Math.Max(now, ends) + seconds));
+		TakeTime timer = GameObject.Find("LifesDirector").GetComponent<TakeTime>();
+		timer.UnlimitedLivesActive(timer.getActualSeconds() + seconds);
 		PlayerPrefs.SetInt("Unlimited", 1);
 	}
 

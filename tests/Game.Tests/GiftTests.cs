@@ -84,9 +84,9 @@ namespace Game.Tests
 			gifts.GivePresent(GiftsManager.TypeOfPresent.Monedas, 25);
 			Assert.Equal("25", gifts.coinsText.text);
 			gifts.GivePresent(GiftsManager.TypeOfPresent.VidasInfinitas, 600);
-			double first = double.Parse(PlayerPrefs.GetString("UnlimitedEnds"));
 			gifts.GivePresent(GiftsManager.TypeOfPresent.VidasInfinitas, 600);
-			Assert.Equal(600, double.Parse(PlayerPrefs.GetString("UnlimitedEnds")) - first, 0);
+			Assert.InRange(Get<TakeTime>("LifesDirector").getActualSeconds(), 1199, 1200);
+			Assert.Equal(1, PlayerPrefs.GetInt("Unlimited"));
 		}
 
 		[Fact]
