@@ -88,6 +88,14 @@ namespace Host
 			block.blockMesh = b.Obj("blockMesh", block.transform, false).transform;
 			tower.blockPrefab = block.transform;
 			tower.blockPowerUps = new[] { "arrowH", "arrowV", "bomb", "firework" }.Select(x => b.Obj(x, prefabs).transform).ToArray();
+			// A goal of each kind, with the limbs that stick out of its block.
+			tower.winConditionPrefabs = System.Enum.GetValues(typeof(WinCondition.conditionType)).Cast<WinCondition.conditionType>().Select(kind =>
+			{
+				WinCondition goal = b.Add<WinCondition>(kind.ToString(), prefabs);
+				goal.typeCondition = kind;
+				goal.limbs = b.Obj("limbs", goal.transform);
+				return goal.transform;
+			}).ToArray();
 
 			b.Add<SoundControll>("Sound");
 			b.Add<VFXControll>("VFX");

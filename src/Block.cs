@@ -1,4 +1,5 @@
 using System.Collections;
+using DG.Tweening;
 using UnityEngine;
 
 /// <summary>
@@ -121,22 +122,58 @@ public class Block : MonoBehaviour
 	public void resetScale()
 	{
 		transform.localScale = Vector3.one;
+		if (winConditionInstance != null)
+		{
+			winConditionInstance.localScale = Vector3.one;
+		}
 	}
 
-	// Goals on blocks (the goals' issue gives these their rules): a plain block has none, so a
-	// chain's hit on it is done at once.
+	// Goals on blocks. A chain beside the block hits the bomb, the rupee, the balloons and the
+	// surprise boxes (the colour-bound ones only for their colour); the other obstacles answer
+	// to the tower's own destroy members.
 	public bool isValidWinCondition(int color)
 	{
+		if (winConditionInstance == null)
+		{
+			return false;
+		}
+		WinCondition w = winConditionInstance.GetComponent<WinCondition>();
+		switch (w.typeCondition)
+		{
+		case WinCondition.conditionType.bbomb:
+		case WinCondition.conditionType.ballon:
+		case WinCondition.conditionType.voodieBallon:
+			return true;
+		case WinCondition.conditionType.bchameleon:
+		case WinCondition.conditionType.randObject:
+		case WinCondition.conditionType.randBObject:
+			return color == this.color;
+		}
 		return false;
 	}
 
+	// A chain of that colour takes a hit off the goal (a colour-bound goal only from its own
+	// colour) and answers the hits left: a plain block is done at once.
 	public int updateConditionHits(int color)
 	{
-		return winConditionInstance == null ? 0 : winConditionInstance.GetComponent<WinCondition>().hits;
+		if (winConditionInstance == null)
+		{
+			return 0;
+		}
+		WinCondition w = winConditionInstance.GetComponent<WinCondition>();
+		if (!w.isColorBound() || color == this.color)
+		{
+			w.hits--;
+		}
+		return w.hits;
 	}
 
+	// The goal's particle flies from the block to the HUD's goals.
 	public void spawnUpdateConditionParticle()
 	{
+		GameHuds huds = GameControll.instance.cameraControll.gameHuds;
+		Transform particle = Instantiate(GameControll.instance.vfxControll.updateConditionPrefab, transform.position, Quaternion.identity);
+		particle.DOMove(huds.winConditionsPosition(), huds.delayForUpdate).OnComplete(() => Destroy(particle.gameObject));
 	}
 
 	// Walkers (their issue gives these their rules).

@@ -22,6 +22,12 @@ public partial class DataBase
 	public List<string> levelGrid = new List<string>();
 	// The blocks that start with a power-up: row, column and kind (0 to 3, as blockPowerUps).
 	public List<int[]> levelPowerUps = new List<int[]>();
+	// The blocks that start with a goal: row, column, kind (a WinCondition.conditionType) and its
+	// number (see TowerControll.addCondition); the goals new blocks bring: kind, and every how many
+	// new blocks; the turns of a bomb the tutorial places.
+	public List<int[]> levelObstacles = new List<int[]>();
+	public List<int[]> levelDrops = new List<int[]>();
+	public int bbombTimer = 10;
 	// The points of a chain: each block is worth comboBaseValue for every block in the chain.
 	public int comboBaseValue = 10;
 
@@ -41,6 +47,9 @@ public partial class DataBase
 		winConditionKeys.Clear();
 		levelGrid.Clear();
 		levelPowerUps.Clear();
+		levelObstacles.Clear();
+		levelDrops.Clear();
+		bbombTimer = 10;
 		levelValues.Clear();
 		bool grid = false;
 		foreach (string line in lines)
@@ -79,11 +88,28 @@ public partial class DataBase
 			{
 				levelPowerUps.Add(new int[] { int.Parse(w[1]), int.Parse(w[2]), System.Array.IndexOf(powerUpNames, w[3]) });
 			}
+			else if (w[0] == "obstacle")
+			{
+				levelObstacles.Add(new int[] { int.Parse(w[1]), int.Parse(w[2]), (int)conditionKind(w[3]), w.Length > 4 ? int.Parse(w[4]) : 0 });
+			}
+			else if (w[0] == "drop")
+			{
+				levelDrops.Add(new int[] { (int)conditionKind(w[1]), int.Parse(w[2]) });
+			}
+			else if (w[0] == "bbombTimer")
+			{
+				bbombTimer = int.Parse(w[1]);
+			}
 			else
 			{
 				levelValues[w[0]] = w[1];
 			}
 		}
+	}
+
+	static WinCondition.conditionType conditionKind(string name)
+	{
+		return (WinCondition.conditionType)System.Enum.Parse(typeof(WinCondition.conditionType), name);
 	}
 
 	// The lines of level n's block, comments and blank lines left out; null if it has none.

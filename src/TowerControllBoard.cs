@@ -84,6 +84,7 @@ public partial class TowerControll : MonoBehaviour
 		{
 			blockGrid[p[0], p[1]].GetComponent<Block>().setPowerUp(blockPowerUps[p[2]], blockGrid[p[0], p[1]].GetComponent<Block>().color);
 		}
+		placeLevelConditions();
 		touchCoolDown = true;
 		GameControll.instance.cameraControll.gameHuds.gameTutorial.startTutorial();
 	}
@@ -96,8 +97,13 @@ public partial class TowerControll : MonoBehaviour
 		}
 	}
 
-	// True while a chain's blocks pop or the blocks above them fall.
+	// True while a chain's blocks pop or the blocks above them fall, or a laser is to fire.
 	public bool isSettling()
+	{
+		return isLaserReady || isMoving();
+	}
+
+	bool isMoving()
 	{
 		if (collapsing)
 		{
@@ -284,6 +290,8 @@ public partial class TowerControll : MonoBehaviour
 		measureSelection();
 		selectContiguousConditions(last.GetComponent<Block>().color);
 		spawnPowerUp(last, selectedBlocks.Count);
+		// The goals the chain hits go with it.
+		selectedBlocks.AddRange(conditionList);
 		fire();
 	}
 
@@ -365,7 +373,7 @@ public partial class TowerControll : MonoBehaviour
 		}
 		if (!dragging)
 		{
-			if (!touchPowerUp(b))
+			if (!touchPowerUp(b) && isPlayableBlock(b.ren, b.col))
 			{
 				dragging = true;
 				startSelection();
@@ -374,7 +382,7 @@ public partial class TowerControll : MonoBehaviour
 			return;
 		}
 		GameObject last = (GameObject)selectedBlocks[selectedBlocks.Count - 1];
-		if (!selectedBlocks.Contains(b.gameObject) && b.color == last.GetComponent<Block>().color && isAdjacent(last, b.gameObject) && !isDiagonal(last, b.gameObject))
+		if (!selectedBlocks.Contains(b.gameObject) && isPlayableBlock(b.ren, b.col) && b.color == last.GetComponent<Block>().color && isAdjacent(last, b.gameObject) && !isDiagonal(last, b.gameObject))
 		{
 			addToSelection(b.gameObject);
 		}
@@ -401,7 +409,7 @@ public partial class TowerControll : MonoBehaviour
 	void oneTapSelection(Gesture gesture)
 	{
 		Block b = pickedBlock(gesture);
-		if (b == null || touchPowerUp(b))
+		if (b == null || touchPowerUp(b) || !isPlayableBlock(b.ren, b.col))
 		{
 			return;
 		}
@@ -420,7 +428,7 @@ public partial class TowerControll : MonoBehaviour
 	void selectGroup(int r, int c, int color)
 	{
 		Block b = blockGrid[r, c].GetComponent<Block>();
-		if (b.visited || b.color != color || b.isBussyFalling)
+		if (b.visited || b.color != color || b.isBussyFalling || !isPlayableBlock(r, c))
 		{
 			return;
 		}
@@ -440,9 +448,9 @@ public partial class TowerControll : MonoBehaviour
 		{
 			return;
 		}
-		if (matchFirst == null || GameControll.instance.armedPowerUp != 0 || !isAdjacent(matchFirst.gameObject, b.gameObject) || isDiagonal(matchFirst.gameObject, b.gameObject))
+		if (matchFirst == null || GameControll.instance.armedPowerUp != 0 || !isPlayableBlock(b.ren, b.col) || !isAdjacent(matchFirst.gameObject, b.gameObject) || isDiagonal(matchFirst.gameObject, b.gameObject))
 		{
-			matchFirst = touchPowerUp(b) ? null : b;
+			matchFirst = touchPowerUp(b) || !isPlayableBlock(b.ren, b.col) ? null : b;
 			return;
 		}
 		Block a = matchFirst;
@@ -509,7 +517,7 @@ public partial class TowerControll : MonoBehaviour
 		for (int i = 0, rr = r, cc = c; i < col && rr < rows; i++, rr += dr, cc = (cc + dc) % col)
 		{
 			Block b = blockGrid[rr, cc].GetComponent<Block>();
-			if (b.color != color || b.popped)
+			if (b.color != color || b.popped || !isPlayableBlock(rr, cc))
 			{
 				break;
 			}
@@ -541,6 +549,8 @@ public partial class TowerControll : MonoBehaviour
 		helpCounter = 0;
 	}
 
+	// The grid from the top row down: each block's colour, its power-up's letter, and a * for a
+	// goal, each goal then listed with its cell.
 	public override string Describe()
 	{
 		if (blockGrid == null)
@@ -548,6 +558,7 @@ public partial class TowerControll : MonoBehaviour
 			return null;
 		}
 		System.Text.StringBuilder s = new System.Text.StringBuilder("tower");
+		System.Text.StringBuilder goals = new System.Text.StringBuilder();
 		for (int r = rows - 1; r >= 0; r--)
 		{
 			s.Append('\n').Append(r.ToString().PadLeft(2)).Append(' ');
@@ -555,8 +566,13 @@ public partial class TowerControll : MonoBehaviour
 			{
 				Block b = blockGrid[r, c].GetComponent<Block>();
 				s.Append(b.color + 1).Append(b.powerUpInstance == null ? "" : "hvbf".Substring(Mathf.Max(b.powerUpType, 0), 1));
+				if (b.winConditionInstance != null)
+				{
+					s.Append('*');
+					goals.Append("\n   [").Append(r).Append(',').Append(c).Append("] ").Append(b.winConditionInstance.GetComponent<WinCondition>().Describe());
+				}
 			}
 		}
-		return s.ToString();
+		return s.Append(goals).ToString();
 	}
 }
