@@ -97,8 +97,32 @@ namespace Host
 				return goal.transform;
 			}).ToArray();
 
+			// A walker: its model walks the path (SWS) with its animator, collider, helmet and
+			// marker; its effects are one-shot objects that go by themselves.
+			NPC npc = b.Add<NPC>("Walker", prefabs);
+			npc.gameObject.AddComponent<AudioSource>();
+			npc.wayPoint = b.Add<SWS.PathManager>("path", npc.transform).transform;
+			npc.npcModel = b.Obj("model", npc.transform).transform;
+			npc.npcModelAnimator = npc.npcModel.gameObject.AddComponent<Animator>();
+			npc.npcModel.gameObject.AddComponent<Collider>();
+			npc.npcModel.gameObject.AddComponent<SWS.splineMove>();
+			npc.spawnPoint = b.Obj("spawnPoint", npc.npcModel).transform;
+			npc.actualPosition = npc.npcModel;
+			npc.ironCladPiece = b.Obj("helmet", npc.npcModel).transform;
+			npc.ironCladPiece.localPosition = new Vector3(0, 0.6f, 0);
+			npc.expelPoints = b.Objs("expelPoint", 2, npc.npcModel, false).Select(g => g.transform).ToArray();
+			npc.expelPoints[0].localPosition = new Vector3(0.5f, 1.5f, -0.5f);
+			npc.expelPoints[1].localPosition = new Vector3(1.5f, -1f, -1f);
+			npc.npcMarker = b.Add<Neddle>("marker", npc.npcModel, false);
+			npc.npcMarker.transform.localPosition = new Vector3(0, 1.5f, 0);
+			npc.deathParticles = b.Add<airDrier>("deathParticles", prefabs).transform;
+			npc.surviveHitParticle = b.Add<airDrier>("surviveHitParticle", prefabs).transform;
+			npc.winParticles = b.Add<airDrier>("winParticles", prefabs).transform;
+			tower.npcPrefab = npc.transform;
+
 			b.Add<SoundControll>("Sound");
-			b.Add<VFXControll>("VFX");
+			VFXControll vfx = b.Add<VFXControll>("VFX");
+			vfx.voodieSpawn = b.Add<airDrier>("voodieSpawn", b.Obj("Prefabs", vfx.transform, false).transform).transform;
 		}
 	}
 }

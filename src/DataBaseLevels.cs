@@ -27,6 +27,8 @@ public partial class DataBase
 	// new blocks; the turns of a bomb the tutorial places.
 	public List<int[]> levelObstacles = new List<int[]>();
 	public List<int[]> levelDrops = new List<int[]>();
+	// The walkers at the start: row, column, kind (an NPC.npcType), hit points, and 1 with a helmet.
+	public List<int[]> levelWalkers = new List<int[]>();
 	public int bbombTimer = 10;
 	// The points of a chain: each block is worth comboBaseValue for every block in the chain.
 	public int comboBaseValue = 10;
@@ -49,6 +51,7 @@ public partial class DataBase
 		levelPowerUps.Clear();
 		levelObstacles.Clear();
 		levelDrops.Clear();
+		levelWalkers.Clear();
 		bbombTimer = 10;
 		levelValues.Clear();
 		bool grid = false;
@@ -95,6 +98,10 @@ public partial class DataBase
 			else if (w[0] == "drop")
 			{
 				levelDrops.Add(new int[] { (int)conditionKind(w[1]), int.Parse(w[2]) });
+			}
+			else if (w[0] == "walker")
+			{
+				levelWalkers.Add(new int[] { int.Parse(w[1]), int.Parse(w[2]), (int)System.Enum.Parse(typeof(NPC.npcType), w[3]), int.Parse(w[4]), w.Length > 5 && w[5] == "helmet" ? 1 : 0 });
 			}
 			else if (w[0] == "bbombTimer")
 			{

@@ -34,6 +34,8 @@ public partial class GameControll
 	public bool executeRowPU;
 	// Walkers still on the tower, and those that reached its top.
 	public int leftChars, winChars;
+	// The walkers killed in the level, by their WinCondition.conditionType.
+	public int[] challengeCounts = new int[System.Enum.GetValues(typeof(WinCondition.conditionType)).Length];
 	// The HUD power-up armed by its button (1 block, 2 row, 3 column, 4 area, 5 colour; 0 none),
 	// and whether one is being fired.
 	public int armedPowerUp;
@@ -50,6 +52,7 @@ public partial class GameControll
 		actualPoints = actualStars = actualChainCounter = 0;
 		maxCombo = numCombo = totalCombo = midCombo = 0;
 		leftChars = winChars = 0;
+		System.Array.Clear(challengeCounts, 0, challengeCounts.Length);
 		armedPowerUp = 0;
 		allowOnePush = executeRowPU = firingPowerUp = false;
 		levelStartTime = Time.time;
@@ -95,6 +98,7 @@ public partial class GameControll
 		calcStars();
 		// A level won has at least one star.
 		actualStars = Mathf.Max(actualStars, 1);
+		towerControll.walkersEndSecuence(true);
 		SqlQuery.saveLevel(level, actualStars, actualPoints, dlcMap);
 		maxLevel = dlcMap ? SqlQuery.getMaxLevelDLC() : SqlQuery.getMaxLevel();
 		cameraControll.gameHuds.showWin(actualStars);
@@ -104,6 +108,7 @@ public partial class GameControll
 	public void looseLevel(string condition)
 	{
 		towerControll.endSecuence = true;
+		towerControll.walkersEndSecuence(false);
 		cameraControll.gameHuds.showLoose(condition);
 		logLevelEnd(0, "loose");
 	}
@@ -131,8 +136,9 @@ public partial class GameControll
 		cameraControll.gameHuds.showStars(actualStars);
 	}
 
-	// A walker of that kind killed: counted by the walkers' issue.
+	// A walker of that kind killed.
 	public void challengeCounter(WinCondition.conditionType type)
 	{
+		challengeCounts[(int)type]++;
 	}
 }

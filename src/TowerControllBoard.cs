@@ -85,6 +85,7 @@ public partial class TowerControll : MonoBehaviour
 			blockGrid[p[0], p[1]].GetComponent<Block>().setPowerUp(blockPowerUps[p[2]], blockGrid[p[0], p[1]].GetComponent<Block>().color);
 		}
 		placeLevelConditions();
+		spawnWalkers();
 		touchCoolDown = true;
 		GameControll.instance.cameraControll.gameHuds.gameTutorial.startTutorial();
 	}
@@ -197,6 +198,7 @@ public partial class TowerControll : MonoBehaviour
 	IEnumerator collapseColumns()
 	{
 		yield return new WaitForSeconds(popTime);
+		walkersFall();
 		for (int c = 0; c < col; c++)
 		{
 			int kept = 0;
@@ -573,6 +575,6 @@ public partial class TowerControll : MonoBehaviour
 				}
 			}
 		}
-		return s.Append(goals).ToString();
+		return s.Append(goals).Append(describeWalkers()).ToString();
 	}
 }

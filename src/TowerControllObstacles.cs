@@ -9,8 +9,6 @@ using UnityEngine;
 /// </summary>
 public partial class TowerControll : MonoBehaviour
 {
-	// The walker asking for a path.
-	[System.NonSerialized] public Transform npcChar;
 	// One goal prefab per WinCondition.conditionType, in its order.
 	public Transform[] winConditionPrefabs;
 	// The laser fires every laserFrecuency turns; a totem has totemSides sides.
@@ -570,33 +568,5 @@ public partial class TowerControll : MonoBehaviour
 				w.GetComponent<WinCondition>().limbs.SetActive(show);
 			}
 		}
-	}
-
-	// Walkers.
-	public void checkDangerousNPC()
-	{
-	}
-
-	public IEnumerator npcPathCoroutine()
-	{
-		yield break;
-	}
-
-	public IEnumerator invaderPathCoroutine()
-	{
-		yield break;
-	}
-
-	public Transform[] findInvaderPath(int r, int c)
-	{
-		return new Transform[0];
-	}
-
-	public void aNpcDie(GameObject npc)
-	{
-	}
-
-	public void aNpcReachTop(GameObject npc)
-	{
 	}
 }

@@ -55,7 +55,11 @@ namespace UnityEngine
 		public override string Describe() { return "sprite=" + (sprite?.name ?? "none") + " color=" + color; }
 	}
 
-	public class Collider : Component { public bool enabled = true; }
+	public class Collider : Component
+	{
+		public bool enabled = true;
+		public override string Describe() { return enabled ? null : "collider off"; }
+	}
 	public class BoxCollider : Collider { }
 
 	public class AudioSource : Behaviour
