@@ -185,9 +185,13 @@ public class Block : MonoBehaviour
 	{
 	}
 
+	// On the side of the tower that faces away from the camera: the sounds and effects of the
+	// walkers on it are left out.
 	public bool isOcluded()
 	{
-		return false;
+		Vector3 side = transform.position - GameControll.instance.towerControll.transform.position;
+		Vector3 view = Camera.main.transform.position - GameControll.instance.towerControll.transform.position;
+		return side.x * view.x + side.z * view.z < 0;
 	}
 
 	public override string Describe()

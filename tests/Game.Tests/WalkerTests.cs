@@ -52,6 +52,8 @@ namespace Game.Tests
 			Assert.Equal(new[] { (1, 0), (1, 1), (7, 15) }, dogs.Select(n => (n.ren, n.col)));
 			Assert.Equal(1.5f, dogs[0].npcModel.position.y, 3);
 			Assert.Equal(new[] { 3f, 3f, 3.6f }, dogs.Select(n => (float)System.Math.Round(n.npcModel.GetComponent<SWS.splineMove>().speed, 3)));
+			// The third climbs on the far side of the tower from the camera: its sound is left out.
+			Assert.Equal(new[] { 1, 1, 0 }, dogs.Select(n => n.GetComponent<AudioSource>().played.Count));
 			// The chain across row 2 takes the blocks right above the two at row 1.
 			Run("touch 2 0");
 			Assert.Equal(1, (int)Data.winConditions["chars"]);
