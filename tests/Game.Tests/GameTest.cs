@@ -35,6 +35,13 @@ namespace Game.Tests
 
 		protected static string Txt(string key) { return GameControll.instance.dataBase.getInGameText(key); }
 
+		protected static TowerControll Tower { get { return GameControll.instance.towerControll; } }
+
+		protected static DataBase Data { get { return GameControll.instance.dataBase; } }
+
+		// The block on the tower's cell at row r, column c.
+		protected static Block B(int r, int c) { return Tower.blockGrid[r, c].GetComponent<Block>(); }
+
 		protected static float Scale(string path) { return Obj(path).transform.localScale.x; }
 
 		// The furthest level reached is the one after the last passed.

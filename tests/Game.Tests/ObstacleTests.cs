@@ -6,9 +6,6 @@ namespace Game.Tests
 {
 	public class ObstacleTests : GameTest
 	{
-		static TowerControll Tower { get { return GameControll.instance.towerControll; } }
-		static DataBase Data { get { return GameControll.instance.dataBase; } }
-		static Block B(int r, int c) { return Tower.blockGrid[r, c].GetComponent<Block>(); }
 		static WinCondition Goal(int r, int c) { return B(r, c).winConditionInstance == null ? null : B(r, c).winConditionInstance.GetComponent<WinCondition>(); }
 		static int Left(string goal) { return (int)Data.winConditions[goal]; }
 		static string Prop() { return Get<SpriteAttacher>("EndGameTiger/spriteAttacher").attached.name; }

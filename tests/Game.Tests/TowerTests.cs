@@ -10,10 +10,7 @@ namespace Game.Tests
 {
 	public class TowerTests : GameTest
 	{
-		static TowerControll Tower { get { return GameControll.instance.towerControll; } }
-		static DataBase Data { get { return GameControll.instance.dataBase; } }
 		static GameTutorial Tutorial { get { return Get<GameTutorial>("HUD/Tutorial"); } }
-		static Block B(int r, int c) { return Tower.blockGrid[r, c].GetComponent<Block>(); }
 		static string Line(string key) { return (string)Data.tutorialWoolyDialogENG[key]; }
 		static string Tiger() { return Get<TigerControl>("HUD/Tiger").skeleton.Describe(); }
 

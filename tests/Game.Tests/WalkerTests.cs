@@ -6,8 +6,6 @@ namespace Game.Tests
 {
 	public class WalkerTests : GameTest
 	{
-		static TowerControll Tower { get { return GameControll.instance.towerControll; } }
-		static DataBase Data { get { return GameControll.instance.dataBase; } }
 		static NPC[] Walkers() { return Object.FindObjectsOfType<NPC>().OrderBy(n => n.npcID).ToArray(); }
 		static Block Cell(Transform waypoint) { return waypoint.parent.GetComponent<Block>(); }
 		static Transform[] Path(NPC n) { return n.wayPoint.GetComponent<SWS.PathManager>().waypoints; }
