@@ -70,11 +70,12 @@ public partial class GameControll
 		StartCoroutine(checkConditions());
 	}
 
-	// Once the blocks of the move have landed: won when every goal is met, lost when no move is left.
+	// Once the blocks of the move have landed and the walkers stand still: won when every goal is
+	// met, lost when no move is left.
 	IEnumerator checkConditions()
 	{
 		yield return new WaitForSeconds(0.2f);
-		while (towerControll != null && towerControll.isSettling())
+		while (towerControll != null && (towerControll.isSettling() || towerControll.walkersClimbing))
 		{
 			yield return null;
 		}

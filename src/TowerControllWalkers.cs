@@ -18,6 +18,9 @@ public partial class TowerControll : MonoBehaviour
 	public int dangerRows = 3;
 
 	List<NPC> npcs = new List<NPC>();
+	// From a move's climb step until every walker stands still again: the level's end waits for it.
+	[System.NonSerialized] public bool walkersClimbing;
+	Dictionary<NPC, Vector3> lastPositions = new Dictionary<NPC, Vector3>();
 	// The waypoints of each walker's path, gone when it takes another.
 	Dictionary<Transform, Transform[]> npcPaths = new Dictionary<Transform, Transform[]>();
 
@@ -175,6 +178,7 @@ public partial class TowerControll : MonoBehaviour
 
 	IEnumerator walkersClimb()
 	{
+		walkersClimbing = npcs.Count > 0;
 		while (isMoving())
 		{
 			yield return null;
@@ -205,8 +209,22 @@ public partial class TowerControll : MonoBehaviour
 				}
 			}
 			checkDangerousNPC();
+			walkersClimbing = walkersClimbing && (isMoving() || walkerMoved());
 			yield return null;
 		}
+	}
+
+	// True when a walker has moved since the frame before.
+	bool walkerMoved()
+	{
+		bool moved = false;
+		foreach (NPC npc in npcs)
+		{
+			Vector3 last;
+			moved |= !lastPositions.TryGetValue(npc, out last) || last != npc.npcModel.position;
+			lastPositions[npc] = npc.npcModel.position;
+		}
+		return moved;
 	}
 
 	// The marker of each walker near the top is on, the others' off.

@@ -105,7 +105,10 @@ namespace Game.Tests
 		[Fact]
 		public void PuzzleWalkerGoesAroundTheBoxAndReachingTheTopWins()
 		{
-			Run("load level 12", "swipe 0 20 1 20");
+			Run("load level 12");
+			// The last move is the one that takes it to the top.
+			Data.looseConditions["moves"] = 3;
+			Run("swipe 0 20 1 20");
 			NPC cat = Walkers().Single();
 			Assert.Equal((8, 6), (cat.ren, cat.col));
 			Run("swipe 0 20 1 20", "swipe 0 20 1 20");
