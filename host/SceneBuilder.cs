@@ -114,7 +114,7 @@ namespace Host
 			if (type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(type);
 			if (type == typeof(AnimationCurve)) return new AnimationCurve();
 			if (type == typeof(GameObject)) return Obj(name, owner.transform);
-			if (type == typeof(Transform) || type == typeof(RectTransform)) return Obj(name, owner.transform).transform;
+			if (type == typeof(Transform)) return Obj(name, owner.transform).transform;
 			if (typeof(Component).IsAssignableFrom(type))
 			{
 				if (type.IsAbstract || depth <= 0) return null;

@@ -202,7 +202,6 @@ namespace UnityEngine
 				if (y is IEnumerator nested) { co.stack.Push(nested); continue; }
 				if (y is WaitForSeconds w) co.resumeAt = Time.time + w.seconds;
 				else if (y is Coroutine other) co.waitingOn = other;
-				else if (y is CustomYieldInstruction custom) co.stack.Push(custom);
 				return;
 			}
 			Stop(co);
@@ -269,8 +268,6 @@ namespace UnityEngine
 			map[source] = copy;
 			map[source.transform] = copy.transform;
 			copy.transform.SetParent(parent, false);
-			RectTransform from = source.transform as RectTransform, to = copy.transform as RectTransform;
-			to.sizeDelta = from.sizeDelta;
 			copy.transform.localPosition = source.transform.localPosition;
 			copy.transform.localRotation = source.transform.localRotation;
 			copy.transform.localScale = source.transform.localScale;

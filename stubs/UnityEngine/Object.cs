@@ -27,7 +27,6 @@ namespace UnityEngine
 
 		public static void Destroy(Object obj) { Destroy(obj, 0f); }
 		public static void Destroy(Object obj, float delay) { if (!ReferenceEquals(obj, null)) Engine.Destroy(obj, delay); }
-		public static void DestroyImmediate(Object obj) { if (!ReferenceEquals(obj, null)) Engine.DestroyNow(obj); }
 		public static void DontDestroyOnLoad(Object obj)
 		{
 			GameObject go = obj as GameObject ?? (obj as Component)?.gameObject;
@@ -64,20 +63,15 @@ namespace UnityEngine
 		internal bool activeSelf_ = true;
 		internal bool keepOnLoad;
 		public string tag = "Untagged";
-		public int layer;
 
 		public GameObject() : this("New Game Object") { }
 		public GameObject(string name)
 		{
 			this.name = name;
-			transform = new RectTransform();
+			transform = new Transform();
 			transform.Attach(this);
 			components.Add(transform);
 			Engine.Roots.Add(this);
-		}
-		public GameObject(string name, params Type[] types) : this(name)
-		{
-			foreach (Type t in types) AddComponent(t);
 		}
 
 		public GameObject gameObject { get { return this; } }
@@ -132,8 +126,6 @@ namespace UnityEngine
 			return default(T);
 		}
 
-		public bool CompareTag(string value) { return tag == value; }
-
 		public void SendMessage(string methodName) { foreach (Component c in components.ToArray()) Engine.Call(c, methodName); }
 
 		// A name finds any active object of that name; "a/b" a path from any object, "/a/b" from a root.
@@ -168,12 +160,10 @@ namespace UnityEngine
 		public string tag { get { return owner.tag; } set { owner.tag = value; } }
 
 		public T GetComponent<T>() { return owner.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return owner.GetComponent(type); }
 		public T[] GetComponents<T>() { return owner.GetComponents<T>(); }
 		public T GetComponentInChildren<T>(bool includeInactive = false) { return owner.GetComponentInChildren<T>(includeInactive); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return owner.GetComponentsInChildren<T>(includeInactive); }
 		public T GetComponentInParent<T>() { return owner.GetComponentInParent<T>(); }
-		public bool CompareTag(string value) { return owner.tag == value; }
 
 		// What `show` prints of this component's state; null when it has nothing to show.
 		public virtual string Describe() { return null; }
@@ -192,7 +182,6 @@ namespace UnityEngine
 				if (gameObject.activeInHierarchy) Engine.EnabledChanged(this, value);
 			}
 		}
-		public bool isActiveAndEnabled { get { return enabled_ && gameObject.activeInHierarchy; } }
 	}
 
 	public class Coroutine : YieldInstruction
@@ -211,18 +200,11 @@ namespace UnityEngine
 		internal readonly List<KeyValuePair<string, float>> invokes = new List<KeyValuePair<string, float>>();
 
 		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine); }
-		public Coroutine StartCoroutine(string methodName)
-		{
-			return StartCoroutine((IEnumerator)GetType().GetMethod(methodName, Engine.AnyInstance, null, Type.EmptyTypes, null).Invoke(this, null));
-		}
 		public void StopCoroutine(IEnumerator routine) { coroutines.Where(c => c.root == routine).ToList().ForEach(Engine.Stop); }
 		public void StopCoroutine(Coroutine routine) { if (routine != null) Engine.Stop(routine); }
 		public void StopAllCoroutines() { coroutines.ToList().ForEach(Engine.Stop); }
 
 		public void Invoke(string methodName, float time) { invokes.Add(new KeyValuePair<string, float>(methodName, Time.time + time)); }
-		public void CancelInvoke() { invokes.Clear(); }
-		public void CancelInvoke(string methodName) { invokes.RemoveAll(i => i.Key == methodName); }
-		public bool IsInvoking(string methodName) { return invokes.Any(i => i.Key == methodName); }
 
 		public static void print(object message) { Debug.Log(message); }
 	}

@@ -16,9 +16,6 @@ namespace UnityEngine
 		static int frames;
 		public static float time { get { return frames * Step; } }
 		public static float deltaTime { get { return Step; } }
-		public static float unscaledDeltaTime { get { return Step; } }
-		public static float unscaledTime { get { return time; } }
-		public static float timeScale = 1;
 		public static int frameCount { get { return frames; } }
 		internal static void Advance() { frames++; }
 		internal static void Reset() { frames = 0; }
@@ -27,15 +24,11 @@ namespace UnityEngine
 	public static class Input
 	{
 		static bool clickNext, clickNow;
-		public static Vector3 mousePosition;
 		// The host's `click`: the mouse button goes down in the next frame.
 		public static void Click() { clickNext = true; }
 		internal static void BeginFrame() { clickNow = clickNext; clickNext = false; }
 		internal static void EndFrame() { clickNow = false; }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && clickNow; }
-		public static bool GetMouseButtonUp(int button) { return false; }
-		public static bool GetMouseButton(int button) { return false; }
-		public static int touchCount { get { return 0; } }
 	}
 
 	public static class PlayerPrefs
@@ -74,15 +67,10 @@ namespace UnityEngine
 			File.WriteAllLines(FilePath, Values.Select(p => p.Key + "\t" + p.Value));
 		}
 		public static void SetInt(string key, int value) { Set(key, value.ToString(CultureInfo.InvariantCulture)); }
-		public static void SetFloat(string key, float value) { Set(key, value.ToString("R", CultureInfo.InvariantCulture)); }
 		public static void SetString(string key, string value) { Set(key, value.Replace("\n", " ")); }
 		public static int GetInt(string key, int defaultValue = 0)
 		{
 			return Values.TryGetValue(key, out string v) && int.TryParse(v, NumberStyles.Integer, CultureInfo.InvariantCulture, out int i) ? i : defaultValue;
-		}
-		public static float GetFloat(string key, float defaultValue = 0)
-		{
-			return Values.TryGetValue(key, out string v) && float.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out float f) ? f : defaultValue;
 		}
 		public static string GetString(string key, string defaultValue = "")
 		{
@@ -90,21 +78,17 @@ namespace UnityEngine
 		}
 		public static bool HasKey(string key) { return Values.ContainsKey(key); }
 		public static void DeleteKey(string key) { if (Values.Remove(key)) Save(); }
-		public static void DeleteAll() { Values.Clear(); Save(); }
 		public static IEnumerable<KeyValuePair<string, string>> All { get { return Values.OrderBy(p => p.Key, StringComparer.Ordinal); } }
 	}
 
 	public enum SystemLanguage { English, Spanish, French, German, Portuguese, Italian, Chinese, Japanese, Korean, Russian, Unknown }
 	public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
-	public enum RuntimePlatform { Android, IPhonePlayer, LinuxPlayer }
 
 	public static class Application
 	{
 		// The data folder: the host sets it from GAME_DATA (default ./data).
 		public static string persistentDataPath = "data";
 		public static SystemLanguage systemLanguage = SystemLanguage.English;
-		public static RuntimePlatform platform = RuntimePlatform.LinuxPlayer;
-		public static string version = "1.0";
 		public static NetworkReachability internetReachability
 		{
 			get
@@ -119,13 +103,11 @@ namespace UnityEngine
 			OpenedUrls.Add(url);
 			Console.WriteLine("[open url] " + url);
 		}
-		public static void Quit() { Console.WriteLine("[quit]"); }
 	}
 
 	public static class Debug
 	{
 		public static void Log(object message) { Console.WriteLine(message); }
-		public static void LogWarning(object message) { Console.WriteLine("[warning] " + message); }
 		public static void LogError(object message) { Console.WriteLine("[error] " + message); }
 		public static void LogException(Exception e) { Console.WriteLine("[exception] " + e); }
 	}
@@ -169,36 +151,11 @@ namespace UnityEngine
 		public readonly float seconds;
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
-	public class WaitForEndOfFrame : YieldInstruction { }
-	public abstract class CustomYieldInstruction : IEnumerator
-	{
-		public abstract bool keepWaiting { get; }
-		public object Current { get { return null; } }
-		public bool MoveNext() { return keepWaiting; }
-		public void Reset() { }
-	}
-	public class WaitUntil : CustomYieldInstruction
-	{
-		readonly Func<bool> predicate;
-		public WaitUntil(Func<bool> predicate) { this.predicate = predicate; }
-		public override bool keepWaiting { get { return !predicate(); } }
-	}
-	public class WaitWhile : CustomYieldInstruction
-	{
-		readonly Func<bool> predicate;
-		public WaitWhile(Func<bool> predicate) { this.predicate = predicate; }
-		public override bool keepWaiting { get { return predicate(); } }
-	}
-
 	[AttributeUsage(AttributeTargets.Field)] public class SerializeField : Attribute { }
 	[AttributeUsage(AttributeTargets.Field)] public class HideInInspector : Attribute { }
 	[AttributeUsage(AttributeTargets.Field, AllowMultiple = true)] public class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
-	[AttributeUsage(AttributeTargets.Field)] public class TooltipAttribute : Attribute { public TooltipAttribute(string tooltip) { } }
-	[AttributeUsage(AttributeTargets.Field)] public class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
-	[AttributeUsage(AttributeTargets.Field)] public class TextAreaAttribute : Attribute { public TextAreaAttribute() { } public TextAreaAttribute(int min, int max) { } }
 	[AttributeUsage(AttributeTargets.Field, AllowMultiple = true)] public class SpaceAttribute : Attribute { public SpaceAttribute() { } public SpaceAttribute(float height) { } }
 	[AttributeUsage(AttributeTargets.Method)] public class ContextMenu : Attribute { public ContextMenu(string name) { } }
-	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)] public class RequireComponent : Attribute { public RequireComponent(Type type) { } }
 }
 
 namespace UnityEngine.SceneManagement
