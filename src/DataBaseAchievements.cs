@@ -70,7 +70,9 @@ public partial class DataBase
 	/// <summary>True while a milestone reward (one for every ten granted) is still to be claimed.</summary>
 	public bool availableAchievementReward()
 	{
-		int granted = Enumerable.Range(0, achivements.Length).Count(achivementGranted);
+		// Each counter is read once, however many achievements count it.
+		Dictionary<string, int> progress = achivements.Select(a => a.counter).Distinct().ToDictionary(c => c, achivementProgress);
+		int granted = achivements.Count(a => progress[a.counter] >= a.target);
 		return granted / 10 > PlayerPrefs.GetInt("lastAchievementReward");
 	}
 

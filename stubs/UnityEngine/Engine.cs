@@ -104,16 +104,17 @@ namespace UnityEngine
 			Call(b, nowEnabled ? "OnEnable" : "OnDisable");
 		}
 
-		public static void Call(object target, string method, params object[] args)
+		// Calls a message method (Awake, Start, a SendMessage name...) that takes no argument, private
+		// ones included; one that returns an IEnumerator runs as a coroutine, as Unity does.
+		public static void Call(object target, string method)
 		{
 			for (Type t = target.GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)
 			{
-				MethodInfo m = t.GetMethod(method, AnyInstance | BindingFlags.DeclaredOnly, null,
-					args.Select(a => a.GetType()).ToArray(), null);
+				MethodInfo m = t.GetMethod(method, AnyInstance | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
 				if (m == null) continue;
 				try
 				{
-					object result = m.Invoke(target, args);
+					object result = m.Invoke(target, null);
 					if (result is IEnumerator routine && target is MonoBehaviour mb) mb.StartCoroutine(routine);
 				}
 				catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
