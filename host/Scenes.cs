@@ -294,10 +294,11 @@ namespace Host
 			return Engine.AllObjects().First(o => o.name == name).GetComponent<T>();
 		}
 
-		static GiftBoxController GiftBox(SceneBuilder b, string name, Transform parent)
+		// The first box is never shown by MapGifts, only its object set active, so its Box is built shown.
+		static GiftBoxController GiftBox(SceneBuilder b, string name, Transform parent, bool shown = false)
 		{
 			GiftBoxController box = b.Add<GiftBoxController>(name, parent);
-			box.box = b.Obj("Box", box.transform, false);
+			box.box = b.Obj("Box", box.transform, shown);
 			box.animator = box.gameObject.AddComponent<Animator>();
 			return box;
 		}
@@ -363,7 +364,7 @@ namespace Host
 			MapGifts gifts = b.Add<MapGifts>("MapGifts", canvas);
 			gifts.GiftInMap = GiftBox(b, "GiftInMap", gifts.transform).gameObject;
 			gifts.SecondGiftInMap = GiftBox(b, "SecondGiftInMap", gifts.transform).gameObject;
-			gifts.FirstGiftInMap = GiftBox(b, "FirstGiftInMap", gifts.transform).gameObject;
+			gifts.FirstGiftInMap = GiftBox(b, "FirstGiftInMap", gifts.transform, true).gameObject;
 			gifts.timeToWait = 1;
 			gifts.CatObject = b.Obj("NewCat", gifts.transform, false);
 			gifts.CatPickUp = Named<CatPickupController>("CatPickup");
@@ -422,6 +423,7 @@ namespace Host
 			tutorials.tutorialCanvas = canvas.GetComponent<Canvas>();
 			tutorials.MenuWindow = Window(b, "MenuWindow", canvas);
 			tutorials.WindowMan = b.Add<ManagerWindow_v2>("WindowManager", canvas);
+			tutorials.WindowMan.tutorials = tutorials;
 
 			MoveOnPath marker = b.Add<MoveOnPath>("PlayerMarker", canvas);
 			marker.levelLabel = b.Add<Text>("Level", marker.transform);

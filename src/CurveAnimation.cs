@@ -48,7 +48,7 @@ public class CurveAnimation : MonoBehaviour
 		VFXDestinationController destination = finalPosGO != null ? finalPosGO.GetComponent<VFXDestinationController>() : null;
 		if (destination != null)
 		{
-			destination.ScalePickup(1, 0.3f, AnimationCurve.Linear(0, 0, 1, 1));
+			destination.ScalePickup(1, 0.3f, new AnimationCurve(new Keyframe(0, 0), new Keyframe(0.5f, 1), new Keyframe(1, 0)));
 		}
 		gameObject.SetActive(false);
 	}

@@ -46,7 +46,7 @@ public partial class DataBase
 		switch (counter)
 		{
 			case "levels":
-				return SqlQuery.getMaxLevel() - 1;
+				return Convert.ToInt32(SqlQuery.Scalar("SELECT COUNT(*) FROM Levels WHERE dlc = 0"));
 			case "stars":
 				return Convert.ToInt32(SqlQuery.Scalar("SELECT IFNULL(SUM(stars), 0) FROM Levels"));
 			case "cats":

@@ -1,3 +1,4 @@
+using System.Collections;
 using UnityEngine;
 
 /// <summary>
@@ -7,6 +8,21 @@ using UnityEngine;
 /// </summary>
 public class ManagerWindow_v2 : MonoBehaviour
 {
+	public ShowButtonUI tutorials;
+
+	// When the map opens with a present waiting (MapGifts' Start has set ThereIsStillApresentHere
+	// to 0), the full star jar is shown; a tap on it opens the gift through getWindowToShow. This
+	// waits a frame, so the map's own tutorial check and MapGifts' Start come first.
+	IEnumerator Start()
+	{
+		yield return null;
+		if (PlayerPrefs.GetInt("ThereIsStillApresentHere") == 0)
+		{
+			PlayerPrefs.SetInt("WinStars", 1);
+			tutorials.StartCoroutine(tutorials.showStarJarTutorial());
+		}
+	}
+
 	public void getWindowToShow()
 	{
 		string key = StackSQL.nextAvailable();

@@ -144,13 +144,13 @@ public class MapGifts : MonoBehaviour
 			{
 				if (DataBaseLastLevel == maxLevelInWorld - 18)
 				{
-                    isItACat = true;
+                    isItACat = false;
 					SecondGiftInMap.GetComponent<GiftBoxController>().showGift();
 					SecondGiftInMap.GetComponent<GiftBoxController>().Open();
 				}
 				else
 				{
-                    isItACat = false;
+                    isItACat = true;
 					GiftInMap.GetComponent<GiftBoxController>().showGift();
 					GiftInMap.GetComponent<GiftBoxController>().Open();
 				}

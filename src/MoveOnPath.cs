@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// The player's marker on the map's path of levels: it stands at the furthest level reached, and
-/// its click opens the level window for that level.
+/// its click opens the level window for that level, with the player's booster counts.
 /// </summary>
 public class MoveOnPath : MonoBehaviour
 {
@@ -19,6 +19,7 @@ public class MoveOnPath : MonoBehaviour
 	public void ShowWindow()
 	{
 		levelWindowText.text = "" + SqlQuery.getMaxLevel();
+		levelWindow.GetComponentInChildren<PowerUpActivation>(true).loadItems();
 		levelWindow.ShowWindow();
 	}
 }

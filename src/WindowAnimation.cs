@@ -2,8 +2,8 @@ using DG.Tweening;
 using UnityEngine;
 
 /// <summary>
-/// Opens and closes its window with a scale tween. A closed window stays in the scene at scale
-/// zero, so its buttons can open it again.
+/// Opens and closes its window with a scale tween. A window built closed stays at scale zero; one
+/// that closes is set inactive when its shrink ends, and set active again when it opens.
 /// </summary>
 public class WindowAnimation : MonoBehaviour
 {
@@ -28,6 +28,12 @@ public class WindowAnimation : MonoBehaviour
 	public void HideWindow()
 	{
 		isClosed = true;
-		transform.DOScale(Vector3.zero, duration).SetEase(Ease.InBack);
+		transform.DOScale(Vector3.zero, duration).SetEase(Ease.InBack).OnComplete(() =>
+		{
+			if (isClosed)
+			{
+				gameObject.SetActive(false);
+			}
+		});
 	}
 }

@@ -41,9 +41,21 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void EndOfWorldGiftGivesThreePresentsAndThePopupPutsThemAway()
+		public void EndOfWorldGiftIsACouponGivenOnce()
 		{
 			PassLevels(34);
+			Run("load map", "tap MapGifts.ShowPresentWindow", "wait 1.5");
+			Assert.Equal(new[] { "CatCupon:" }, PrizeItems());
+			Assert.Equal(35, PlayerPrefs.GetInt("LastCompletedLevel"));
+			Engine.Reset();
+			Run("load map");
+			Assert.Equal(1, PlayerPrefs.GetInt("ThereIsStillApresentHere"));
+		}
+
+		[Fact]
+		public void LaterMidWorldGiftGivesThreePresentsAndThePopupPutsThemAway()
+		{
+			PassLevels(51);
 			Run("load map", "tap MapGifts.ShowPresentWindow", "wait 1.5");
 			int roll = PlayerPrefs.GetInt("LastGift");
 			Assert.InRange(roll, 2, 8);
@@ -59,7 +71,7 @@ namespace Game.Tests
 			Run("tap VFXPickupManager.PutAway", "wait 1.5");
 			Assert.Null(Obj("Prize/BackGroundPanel"));
 			Assert.Empty(PrizeItems());
-			Assert.Equal(1.5f, Obj("GiftsManager/Coins").transform.localScale.x, 2);
+			Assert.Equal(1f, Obj("GiftsManager/Coins").transform.localScale.x, 2);
 
 			PlayerPrefs.SetInt("AlreadyRoll", 1);
 			Run("load map", "tap MapGifts.ShowPresentWindow", "wait 1.5");
@@ -115,9 +127,10 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void TenMoreGrantedThanTheLastRewardGiveTheMilestoneGiftOnce()
+		public void EachOpeningOfTheAchievementsGivesOneOwedMilestoneGift()
 		{
-			PassLevels(40);
+			PassLevels(75);
+			PlayerPrefs.SetInt("Achivement_voodies", 50);
 			Assert.True(new DataBase().availableAchievementReward());
 			Run("load map");
 			Run("tap Achievements.ShowWindow");
@@ -126,9 +139,20 @@ namespace Game.Tests
 			Assert.Equal(100, PlayerPrefs.GetInt("coins"));
 			Assert.Equal(1, PlayerPrefs.GetInt("lastAchievementReward"));
 			Assert.NotNull(Obj("Prize/Circle/Monedas"));
-			Assert.False(GameControll.instance.dataBase.availableAchievementReward());
 			Run("wait 3");
 			Assert.Equal(100, PlayerPrefs.GetInt("coins"));
+
+			Run("tap Achievements.HideWindow", "wait 1", "tap Achievements.ShowWindow", "wait 3");
+			Assert.Equal(200, PlayerPrefs.GetInt("coins"));
+			Assert.False(GameControll.instance.dataBase.availableAchievementReward());
+		}
+
+		[Fact]
+		public void PassLevelsAchievementsCountTheLevelsPassed()
+		{
+			SqlQuery.saveLevel(30, 3, 1000, false);
+			Run("load map");
+			Assert.Equal("1/30", Data.achivementStatus(4));
 		}
 	}
 }

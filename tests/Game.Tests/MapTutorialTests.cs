@@ -75,26 +75,25 @@ namespace Game.Tests
 			Assert.True(Shown("Imagenbosster"));
 			Assert.NotNull(Obj("LevelWindow/Boosters/arrowSelected"));
 			Assert.Equal("5", Text("LevelWindow/Level"));
+			Assert.Equal("1", Text("LevelWindow/Boosters/arrowCount"));
 			Run("click", "wait 0.6");
 			Assert.False(Shown("Imagenbosster"));
 		}
 
 		[Fact]
-		public void FullStarJarOpensTheLevelGiftWhenDismissed()
+		public void MapWithAGiftWaitingShowsTheFullStarJarWhichOpensTheGift()
 		{
 			PassLevels(5);
 			PlayerPrefs.SetInt("TutorialCount", 9);
-			Run("load map");
-			ShowButtonUI tutorials = Get<ShowButtonUI>("MapCanvas/ShowButtonUI");
-			PlayerPrefs.SetInt("WinStars", 1);
-			tutorials.StartCoroutine(tutorials.showStarJarTutorial());
-			Run("wait 3");
+			Run("load map", "wait 3");
 			Assert.Equal("OPEN", Text("StarJar/scoreStar2"));
 			Assert.Equal(Txt("tutorialStar2"), Text("Dialog/dialogText"));
 			Run("click", "wait 2");
 			Assert.False(Shown("starjarFull"));
 			Assert.Equal("0", StackSQL.getValues("Get_giftlvl")[2]);
 			Assert.Equal("Whiskers", Text("CatPickup/catNameText"));
+			Run("load map", "wait 3");
+			Assert.False(Shown("starjarFull"));
 		}
 
 		[Fact]

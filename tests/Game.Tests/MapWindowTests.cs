@@ -123,10 +123,11 @@ namespace Game.Tests
 			Assert.Equal("10", Text("FlashOffer/timer"));
 			Run("wait 4");
 			Assert.Equal("6", Text("FlashOffer/timer"));
-			Run("wait 6", "wait 0.7");
+			Run("wait 6");
 			Assert.Equal("0", Text("FlashOffer/timer"));
 			Assert.True(Get<WindowAnimation>("Store/FlashOffer").IsClosed);
-			Assert.Equal(0f, Scale("Store/FlashOffer"));
+			Run("wait 0.7");
+			Assert.Null(Obj("Store/FlashOffer"));
 			Assert.Equal("0", StackSQL.getValues("WindowOffer")[2]);
 		}
 
