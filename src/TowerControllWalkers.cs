@@ -18,7 +18,7 @@ public partial class TowerControll : MonoBehaviour
 	public int dangerRows = 3;
 
 	List<NPC> npcs = new List<NPC>();
-	// From a move's climb step until every walker stands still again: the level's end waits for it.
+	// From a move's climb step until every walker it set going stands still: the level's end waits for it.
 	[System.NonSerialized] public bool walkersClimbing;
 	Dictionary<NPC, Vector3> lastPositions = new Dictionary<NPC, Vector3>();
 	// The waypoints of each walker's path, gone when it takes another.
@@ -193,6 +193,12 @@ public partial class TowerControll : MonoBehaviour
 				npc.moveOnPath();
 			}
 		}
+		do
+		{
+			yield return null;
+		}
+		while (walkerMoved());
+		walkersClimbing = false;
 	}
 
 	// Every frame: a walker that has come to the top row is told so, and the warning follows the
@@ -209,7 +215,6 @@ public partial class TowerControll : MonoBehaviour
 				}
 			}
 			checkDangerousNPC();
-			walkersClimbing = walkersClimbing && (isMoving() || walkerMoved());
 			yield return null;
 		}
 	}

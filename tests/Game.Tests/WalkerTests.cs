@@ -88,7 +88,10 @@ namespace Game.Tests
 		[Fact]
 		public void InvaderReachingTheTopLosesTheLevel()
 		{
-			Run("load level 30", "touch 0 20");
+			Run("load level 30");
+			// The last move is the one that takes it to the top: the level waits for it to get there.
+			Data.looseConditions["moves"] = 4;
+			Run("touch 0 20");
 			NPC[] dogs = Walkers();
 			// Within three rows of the top its marker warns.
 			Assert.Equal(new[] { false, false, true }, dogs.Select(n => n.npcMarker.neddleIsOn));
