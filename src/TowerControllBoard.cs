@@ -186,6 +186,11 @@ public partial class TowerControll : MonoBehaviour
 				}
 			}
 		}
+		// A balloon the chain takes counts for its goal here: the chain's own count leaves it out.
+		else if (b.winConditionInstance != null && goal(b).isBallon() && GameControll.instance.dataBase.updateWinCondition("ballons", 1))
+		{
+			b.spawnUpdateConditionParticle();
+		}
 		b.popped = true;
 		if (!collapsing)
 		{

@@ -138,6 +138,14 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void BalloonAChainBesideItPopsCountsForItsGoal()
+		{
+			Run("load level 328", "touch 5 3", "touch 2 2", "touch 3 1");
+			Assert.Null(Goal(3, 3));
+			Assert.Equal(1, Left("ballons"));
+		}
+
+		[Fact]
 		public void VoodieBalloonAtTheTopLosesTheLevel()
 		{
 			Run("load level 328", "touch 10 16");
