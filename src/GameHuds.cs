@@ -31,8 +31,8 @@ public class GameHuds : MonoBehaviour
 	public GameObject looseWindow;
 	public TyEndGameSpriteSwitch endGameSprite;
 
-	// Power-ups left of each kind, 1 to 5.
-	int[] powerUpsLeft = new int[6];
+	// The saved stock of each kind, 1 to 5, that gifts and the store add to.
+	static readonly string[] powerUpKeys = { null, "BlockPowerUp", "RowPowerUp", "ColPowerUp", "AreaPowerUp", "ColorPowerUp" };
 
 	void Start()
 	{
@@ -85,13 +85,13 @@ public class GameHuds : MonoBehaviour
 
 	void showPowerUp(int kind)
 	{
-		powerUpCounts[kind - 1].text = string.Empty + powerUpsLeft[kind];
+		powerUpCounts[kind - 1].text = string.Empty + PlayerPrefs.GetInt(powerUpKeys[kind]);
 	}
 
-	// Gives three of a power-up and lets its button be pressed.
+	// Three of a power-up in the stock (the tutorial shows it so) and its button can be pressed.
 	public void forceThreePowerUps(int kind)
 	{
-		powerUpsLeft[kind] = 3;
+		PlayerPrefs.SetInt(powerUpKeys[kind], 3);
 		powerUpButton(kind).interactable = true;
 		showPowerUp(kind);
 	}
@@ -110,7 +110,7 @@ public class GameHuds : MonoBehaviour
 	/// </summary>
 	public void usePowerUp(int kind)
 	{
-		if (!powerUpButton(kind).interactable || powerUpsLeft[kind] <= 0 || GameControll.instance.towerControll.endSecuence)
+		if (!powerUpButton(kind).interactable || PlayerPrefs.GetInt(powerUpKeys[kind]) <= 0 || GameControll.instance.towerControll.endSecuence)
 		{
 			return;
 		}
@@ -124,7 +124,7 @@ public class GameHuds : MonoBehaviour
 	// The armed power-up was fired.
 	public void powerUpUsed(int kind)
 	{
-		powerUpsLeft[kind]--;
+		PlayerPrefs.SetInt(powerUpKeys[kind], PlayerPrefs.GetInt(powerUpKeys[kind]) - 1);
 		showPowerUp(kind);
 	}
 

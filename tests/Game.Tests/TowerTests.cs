@@ -86,6 +86,16 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void HudPowerUpsShowAndSpendTheSavedStock()
+		{
+			PlayerPrefs.SetInt("RowPowerUp", 2);
+			Run("load level 30");
+			Assert.Equal("2", Text("RowPU/Count"));
+			Run("tap GameHuds.usePowerUp 2", "touch 3 3");
+			Assert.Equal(1, PlayerPrefs.GetInt("RowPowerUp"));
+		}
+
+		[Fact]
 		public void LevelOneTutorialShowsEachStepAndEndsWithCheers()
 		{
 			Run("load level 1");
