@@ -94,6 +94,7 @@ namespace Host
 				WinCondition goal = b.Add<WinCondition>(kind.ToString(), prefabs);
 				goal.typeCondition = kind;
 				goal.limbs = b.Obj("limbs", goal.transform);
+				goal.gameObject.AddComponent<MeshRenderer>();
 				return goal.transform;
 			}).ToArray();
 
@@ -118,6 +119,8 @@ namespace Host
 			npc.deathParticles = b.Add<airDrier>("deathParticles", prefabs).transform;
 			npc.surviveHitParticle = b.Add<airDrier>("surviveHitParticle", prefabs).transform;
 			npc.winParticles = b.Add<airDrier>("winParticles", prefabs).transform;
+			npc.webParticle = b.Add<airDrier>("webParticle", prefabs).transform;
+			npc.webMaterial = new Material { name = "web" };
 			tower.npcPrefab = npc.transform;
 
 			b.Add<SoundControll>("Sound");

@@ -32,7 +32,8 @@ public class Block : MonoBehaviour
 	// 'n' no hit, or the side the chain beside it hits from: 'u', 'd', 'l', 'r'.
 	public char colateralHit = 'n';
 	public int gemValue = -1;
-	public bool webReady;
+	// A plain block (no goal, obstacle or power-up on it) is ready for a spider's web.
+	public bool webReady { get { return winConditionInstance == null && powerUpInstance == null; } }
 	// The power-up on the block (its kind is its index in the tower's blockPowerUps), the goal
 	// on it, the walker it holds.
 	[System.NonSerialized] public Transform powerUpInstance;
@@ -181,8 +182,11 @@ public class Block : MonoBehaviour
 	{
 	}
 
+	// A spider's web: the tower's web obstacle, in the spider's material, hit and spread as any.
 	public void fireWeb(Material webMaterial, Transform webParticle)
 	{
+		GameControll.instance.towerControll.addCondition(ren, col, WinCondition.conditionType.ice, 0).GetComponent<Renderer>().sharedMaterial = webMaterial;
+		Instantiate(webParticle, transform.position, Quaternion.identity);
 	}
 
 	// On the side of the tower that faces away from the camera: the sounds and effects of the

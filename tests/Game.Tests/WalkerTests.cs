@@ -29,7 +29,7 @@ namespace Game.Tests
 		public void PathGoesOnlyThroughOpenBlocksAndUpward()
 		{
 			Run("load level 12");
-			Transform[] path = Path(Walkers().Single());
+			Transform[] path = Path(Walkers()[0]);
 			Assert.Equal(new[] { "ScaleLR", "Scale", "Scale", "Climb", "Stand" }, path.Select(p => p.tag));
 			Assert.Equal(new[] { (8, 5), (8, 6), (9, 6), (10, 6), (10, 6) }, path.Select(p => (Cell(p).ren, Cell(p).col)));
 			Assert.All(path, p => Assert.Null(Cell(p).winConditionInstance));
@@ -112,13 +112,26 @@ namespace Game.Tests
 			// The last move is the one that takes it to the top.
 			Data.looseConditions["moves"] = 3;
 			Run("swipe 0 20 1 20");
-			NPC cat = Walkers().Single();
+			NPC cat = Walkers()[0];
 			Assert.Equal((8, 6), (cat.ren, cat.col));
 			Run("swipe 0 20 1 20", "swipe 0 20 1 20");
 			Assert.True(cat.winner);
 			Assert.Equal(0, (int)Data.winConditions["chars"]);
 			Assert.True(Obj("HUD/WinWindow") != null);
 			Assert.True(Anim(cat, "win"));
+		}
+
+		[Fact]
+		public void SpiderLaysTheTowersWebOnTheBlockItClimbsFrom()
+		{
+			Run("load level 12", "swipe 0 20 1 20");
+			NPC spider = Walkers()[1];
+			Assert.Equal((NPC.npcType.spider, 1, 10), (spider.typeNpc, spider.ren, spider.col));
+			WinCondition web = B(0, 10).winConditionInstance.GetComponent<WinCondition>();
+			Assert.Equal(WinCondition.conditionType.ice, web.typeCondition);
+			Assert.Same(spider.webMaterial, web.GetComponent<Renderer>().sharedMaterial);
+			// The archer beside it only climbs.
+			Assert.Null(B(0, 12).winConditionInstance);
 		}
 	}
 }
