@@ -536,9 +536,14 @@ public partial class TowerControll : MonoBehaviour
 		}
 	}
 
-	// A chain of that size: the mascot's combo sound for one that makes a power-up.
+	// A chain of that size: the mascot's combo sound for one that makes a power-up, and the size
+	// for the walkers, which play their combo at their path's end when it is big enough.
 	public void triggerCombo(int size)
 	{
+		foreach (NPC npc in npcs)
+		{
+			npc.tmpCollection = size;
+		}
 		if (size >= minCombinationForArrows)
 		{
 			GameControll.instance.soundControll.play(GameControll.instance.soundControll.comboSound);

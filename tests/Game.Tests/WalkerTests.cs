@@ -133,5 +133,13 @@ namespace Game.Tests
 			// The archer beside it only climbs.
 			Assert.Null(B(0, 12).winConditionInstance);
 		}
+
+		[Fact]
+		public void AChainOfComboMinBlocksMakesTheWalkerPlayItsComboAtItsPathsEnd()
+		{
+			Run("load level 12", "swipe 0 20 1 20", "swipe 0 20 1 20", "swipe 0 19 1 19 2 19 3 19 4 19 5 19", "wait 0.5");
+			Assert.True(Walkers()[0].winner);
+			Assert.True(Obj("winParticles(Clone)") != null);
+		}
 	}
 }
