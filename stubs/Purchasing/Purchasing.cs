@@ -13,7 +13,7 @@ using System.Linq;
 namespace UnityEngine.Purchasing
 {
 	public enum ProductType { Consumable }
-	public enum PurchaseProcessingResult { Complete, Pending }
+	public enum PurchaseProcessingResult { Complete }
 	public enum PurchaseFailureReason { ProductUnavailable, PaymentDeclined }
 	public enum InitializationFailureReason { NoProductsAvailable }
 
@@ -37,8 +37,7 @@ namespace UnityEngine.Purchasing
 	public class ProductDefinition
 	{
 		public readonly string id;
-		public readonly ProductType type;
-		public ProductDefinition(string id, ProductType type) { this.id = id; this.type = type; }
+		public ProductDefinition(string id) { this.id = id; }
 	}
 
 	public class ProductMetadata
@@ -69,7 +68,6 @@ namespace UnityEngine.Purchasing
 	{
 		readonly List<Product> products;
 		internal ProductCollection(List<Product> products) { this.products = products; }
-		public Product[] all { get { return products.ToArray(); } }
 		public Product WithID(string id) { return products.FirstOrDefault(p => p.definition.id == id); }
 	}
 
@@ -85,7 +83,7 @@ namespace UnityEngine.Purchasing
 		public static ConfigurationBuilder Instance(IPurchasingModule first, params IPurchasingModule[] rest) { return new ConfigurationBuilder(); }
 		public ConfigurationBuilder AddProduct(string id, ProductType type)
 		{
-			if (products.All(p => p.id != id)) products.Add(new ProductDefinition(id, type));
+			if (products.All(p => p.id != id)) products.Add(new ProductDefinition(id));
 			return this;
 		}
 	}

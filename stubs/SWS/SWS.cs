@@ -19,14 +19,12 @@ namespace SWS
 		public new UnityEvent this[int index]
 		{
 			get { Fill(index + 1); return base[index]; }
-			set { Fill(index + 1); base[index] = value; }
 		}
 		internal void Fill(int count) { while (Count < count) Add(new UnityEvent()); }
 	}
 
 	public class splineMove : MonoBehaviour
 	{
-		public PathManager pathContainer;
 		public float speed = 5;
 		// Readonly, so a copy made by Instantiate gets its own events rather than the original's.
 		public readonly WaypointEvents events = new WaypointEvents();
@@ -39,7 +37,6 @@ namespace SWS
 		public void SetPath(PathManager newPath)
 		{
 			Stop();
-			pathContainer = newPath;
 			points = newPath != null && newPath.waypoints != null ? newPath.waypoints : new Transform[0];
 			nextPoint = 0;
 			events.Fill(points.Length);

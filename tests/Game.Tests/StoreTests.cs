@@ -21,7 +21,7 @@ namespace Game.Tests
 		static Product Pack(int n)
 		{
 			IStoreController store = (IStoreController)SceneBuilder.Get(Seller(), "m_StoreController");
-			return store.products.all[n - 1];
+			return ((System.Collections.Generic.List<Product>)SceneBuilder.Get(store.products, "products"))[n - 1];
 		}
 
 		// A store label, inactive ones included.
