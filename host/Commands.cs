@@ -49,6 +49,8 @@ namespace Host
 			}
 		}
 
+		static readonly string[] Refused = { "SellItemIAP_Promo.giveItems", "SellItemIAP_Promo.ProcessPurchase", "TakeTime.UnlimitedLivesActive" };
+
 		// `tap Class.method args` or `tap Class#i.method args`: the button wired to that public
 		// method on the first (or i-th) component of that class, active ones first.
 		public static object Tap(string target, params string[] args)
@@ -70,6 +72,12 @@ namespace Host
 			component = component ?? Engine.AllObjects().Where(g => g.name == typeName).OrderBy(g => !g.activeInHierarchy)
 				.SelectMany(g => g.GetComponents<Component>()).FirstOrDefault(c => c.GetType().GetMethods().Any(m => m.Name == method));
 			if (component == null) throw new ArgumentException("no " + typeName + " #" + index);
+			// What a payment buys is handed out only after the billing has paid, never by a tap.
+			if (Refused.Contains(component.GetType().Name + "." + method))
+			{
+				Console.WriteLine("refused: " + component.GetType().Name + "." + method + " hands out what a payment buys, without the payment");
+				return null;
+			}
 			MethodInfo m = component.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public)
 				.First(x => x.Name == method && x.GetParameters().Count(p => !p.IsOptional) <= args.Length && x.GetParameters().Length >= args.Length);
 			ParameterInfo[] ps = m.GetParameters();

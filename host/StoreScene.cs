@@ -14,6 +14,8 @@ namespace Host
 			TakeTime lifesDirector = b.Add<TakeTime>("LifesDirector", canvas);
 			GameObject lives = b.Obj("Lives", lifesDirector.transform);
 			GameObject unlimitedLives = b.Obj("UnlimitedLives", lifesDirector.transform, false);
+			lifesDirector.lives = lives;
+			lifesDirector.unlimitedLives = unlimitedLives;
 
 			// The map's coin label, which the store finds by its tag, and the store's own.
 			GameObject mapCoins = GameObject.Find("GiftsManager/Coins");

@@ -182,6 +182,33 @@ namespace Game.Tests
 			Assert.Equal(2, PlayerPrefs.GetInt("Lifes"));
 		}
 
+		[Fact]
+		public void TapRefusesWhatOnlyAPaymentHandsOut()
+		{
+			Run("load map");
+			string log = Output(() => Run("tap SellItemIAP_Promo.giveItems " + Pack(8).definition.id, "tap TakeTime.UnlimitedLivesActive 86400"));
+			Assert.Contains("refused: SellItemIAP_Promo.giveItems", log);
+			Assert.All(powerUps, key => Assert.Equal(0, PlayerPrefs.GetInt(key)));
+			Assert.Equal(0, Left());
+		}
+
+		[Fact]
+		public void UnlimitedLivesShowUntilTheirTimeIsOver()
+		{
+			double now = new TimeSpan(DateTime.Now.Ticks).TotalSeconds;
+			PlayerPrefs.SetInt("Unlimited", 1);
+			PlayerPrefs.SetInt("Lifes", 2);
+			PlayerPrefs.SetString("timeUnlimitedLives", "" + (now + 60));
+			Run("load map");
+			Assert.NotNull(Obj("LifesDirector/UnlimitedLives"));
+			PlayerPrefs.SetString("timeUnlimitedLives", "" + (now - 60));
+			Run("wait 0.1", "tap LifeShowGet.ShowWindow", "wait 0.7");
+			Assert.Equal(0, PlayerPrefs.GetInt("Unlimited"));
+			Assert.NotNull(Obj("LifesDirector/Lives"));
+			Assert.Null(Obj("LifesDirector/UnlimitedLives"));
+			Assert.Equal(1f, Scale("MapCanvas/LifesWindow"));
+		}
+
 		static LocalNotificationAndroid.Notification[] Reminders() { return LocalNotificationAndroid.Scheduled.ToArray(); }
 
 		static string[] Texts(string key, int n) { return Enumerable.Range(1, n).Select(i => Txt(key + i)).ToArray(); }
