@@ -26,8 +26,9 @@ namespace Host
 			storeCoins.text = "" + PlayerPrefs.GetInt("coins");
 			storeCoins.gameObject.AddComponent<GetCoins>();
 
-			// The store window sells; each item shows its price on its "Price" label.
-			store.gameObject.AddComponent<WindowAnimation>();
+			// The store window sells; each item shows its price on its "Price" label. The lives
+			// window's buy button opens it when the coins are short.
+			canvas.Find("LifesWindow").GetComponent<BuyLife>().shopWindow = store.gameObject.AddComponent<WindowAnimation>();
 			SellItemIAP_Promo sell = store.gameObject.AddComponent<SellItemIAP_Promo>();
 			sell.coinsStore = storeCoins.gameObject;
 			sell.Lives = lives;

@@ -185,6 +185,25 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void BuyLivesFillsThemForTheirPriceOrOpensTheStore()
+		{
+			PlayerPrefs.SetInt("coins", 1000);
+			PlayerPrefs.SetInt("Lifes", 2);
+			Run("load map", "tap LifeShowGet.ShowWindow", "wait 0.7");
+			Assert.Equal("900", Text("LifesWindow/BuyLifes/Label"));
+			Run("tap BuyLife.Buy", "wait 0.7");
+			Assert.Equal(new[] { 100, 5 }, new[] { PlayerPrefs.GetInt("coins"), PlayerPrefs.GetInt("Lifes") });
+			Assert.Equal("100", Text("GiftsManager/Coins"));
+			Assert.Contains(Firebase.Analytics.FirebaseAnalytics.Logged, e => e.name == "LifesBuy");
+			Assert.Equal(0f, Scale("MapCanvas/LifesWindow"));
+
+			PlayerPrefs.SetInt("Lifes", 2);
+			Run("tap Store.HideWindow", "wait 0.7", "tap LifeShowGet.ShowWindow", "wait 0.7", "tap BuyLife.Buy", "wait 0.7");
+			Assert.Equal(new[] { 100, 2 }, new[] { PlayerPrefs.GetInt("coins"), PlayerPrefs.GetInt("Lifes") });
+			Assert.Equal(1f, Scale("MapCanvas/Store"));
+		}
+
+		[Fact]
 		public void FullLivesLightTheCounterInsteadOfOpeningTheWindow()
 		{
 			PlayerPrefs.SetInt("Lifes", 5);
