@@ -44,7 +44,7 @@ namespace Host
 
 			foreach (string window in new[] { "isItWaitWindow", "isItErrorWindow", "isItLoginWindow" })
 			{
-				NoInternetTranslation t = b.Add<NoInternetTranslation>(window.Substring(4), canvas);
+				NoInternetTranslation t = Window(b, window.Substring(4), canvas).gameObject.AddComponent<NoInternetTranslation>();
 				SceneBuilder.Set(t, window, true);
 			}
 
@@ -56,6 +56,8 @@ namespace Host
 			special.GifsIcons = b.Objs("GiftIcon", 2, special.GiftsPanel.transform, false);
 			special.RewardsIcons = b.Objs("RewardIcon", 2, special.GiftsPanel.transform, false);
 			special.HowManyTest = b.Objs("HowMany", 2, special.GiftsPanel.transform, false);
+			special.DesText = b.Add<Text>("DesText", special.GiftsPanel.transform);
+			special.CoinsText = b.Add<Text>("CoinsText", special.GiftsPanel.transform);
 
 			ShowDescription description = b.Add<ShowDescription>("ShowDescription", canvas);
 			description.desc = b.Obj("desc", description.transform, false);
@@ -125,6 +127,7 @@ namespace Host
 			ShowEvent specialEvent = b.Add<ShowEvent>("ShowEvent", canvas);
 			specialEvent.windowEvent = Window(b, "EventWindow", specialEvent.transform).gameObject;
 			specialEvent.windowEvent2 = Window(b, "EventReminderWindow", specialEvent.transform).gameObject;
+			specialEvent.textoReminder = b.Add<Text>("textoReminder", specialEvent.windowEvent2.transform);
 			specialEvent.blockPanel = b.Obj("blockPanel", specialEvent.transform, false);
 			specialEvent.fTimer = b.Obj("fTimer", specialEvent.transform);
 			specialEvent.TimerText = b.Add<Text>("TimerText", specialEvent.fTimer.transform);
@@ -161,6 +164,7 @@ namespace Host
 			b.Add<Text>("LockLevel", lockObject.transform);
 			SceneBuilder.Set(roulette, "lockObject", lockObject);
 			SceneBuilder.Set(roulette, "buttonText", b.Add<Text>("Caption", roulette.transform));
+			SceneBuilder.Set(roulette, "buttonTextKey", "Roulette_b");
 			SceneBuilder.Set(roulette, "windowToManage", Window(b, "RouletteWindow", canvas));
 			SceneBuilder.Set(roulette, "shakerController", roulette.gameObject.AddComponent<UIObjectShaker>());
 			SceneBuilder.Set(roulette, "shineController", roulette.gameObject.AddComponent<UIUVShineController>());
@@ -192,7 +196,7 @@ namespace Host
 			ShowWinOffer winOffer = b.Add<ShowWinOffer>("ShowWinOffer", store);
 			WindowAnimation offerWindow = Window(b, "OfferWindow", store);
 			SceneBuilder.Set(winOffer, "offerWindowAnimation", offerWindow);
-			SceneBuilder.Set(winOffer, "noConnectionWin", Window(b, "NoConnectionWindow", store));
+			SceneBuilder.Set(winOffer, "noConnectionWin", canvas.Find("ErrorWindow").GetComponent<WindowAnimation>());
 			SceneBuilder.Set(winOffer, "storeObject", store.gameObject);
 
 			TimerOffer flashOffer = b.Add<TimerOffer>("FlashOffer", store);
@@ -399,6 +403,8 @@ namespace Host
 			tutorials.rouletteBC = buttons.Find("RouletteButton").GetComponent<RouletteButtonController>();
 			tutorials.endless = LockedButton<ButtonController>(b, "EndlessButton", buttons);
 			tutorials.btn_Endless_text = tutorials.endless.transform.Find("Caption").GetComponent<Text>();
+			SceneBuilder.Set(tutorials.endless, "buttonTextKey", "Endless_b");
+			SceneBuilder.Set(tutorials.endless, "windowToManage", canvas.Find("ShowEndless/EndlessWindow").GetComponent<WindowAnimation>());
 			tutorials.starjar = b.Obj("StarJar", buttons);
 			tutorials.scoreStar2 = b.Add<Text>("scoreStar2", tutorials.starjar.transform);
 			tutorials.shopButton = b.Obj("ShopButton", buttons);

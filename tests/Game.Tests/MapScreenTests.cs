@@ -48,11 +48,11 @@ namespace Game.Tests
 		public void SpecialEventInfoShowsEachGiftAndCloses()
 		{
 			Run("load map", "tap InfoSpecialEvent.ShowInfoWindow 0");
-			Assert.Equal(Txt("collect_A"), Text("MapCanvas/InfoSpecialEvent/DesText"));
-			Assert.Equal("X25", Text("MapCanvas/InfoSpecialEvent/CoinsText"));
+			Assert.Equal(Txt("collect_A"), Text("GiftsPanel/DesText"));
+			Assert.Equal("X25", Text("GiftsPanel/CoinsText"));
 			Assert.NotNull(Obj("GiftsPanel/GiftIcon0"));
 			Run("tap InfoSpecialEvent.ShowInfoWindow 1");
-			Assert.Equal("X50", Text("MapCanvas/InfoSpecialEvent/CoinsText"));
+			Assert.Equal("X50", Text("GiftsPanel/CoinsText"));
 			Assert.Null(Obj("GiftsPanel/GiftIcon0"));
 			Assert.NotNull(Obj("GiftsPanel/RewardIcon1"));
 			Run("tap InfoSpecialEvent.CloseInfoWindow");

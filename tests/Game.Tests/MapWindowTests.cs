@@ -112,7 +112,7 @@ namespace Game.Tests
 			Run("tap ShowWinOffer.showWindow2", "wait 0.7");
 			bool online = InternetClass.hasConnection();
 			Assert.Equal(online ? 1f : 0f, Scale("Store/OfferWindow"));
-			Assert.Equal(online ? 0f : 1f, Scale("Store/NoConnectionWindow"));
+			Assert.Equal(online ? 0f : 1f, Scale("MapCanvas/ErrorWindow"));
 		}
 
 		[Fact]
