@@ -14,6 +14,8 @@ namespace Host
 			TakeTime lifesDirector = b.Add<TakeTime>("LifesDirector", canvas);
 			GameObject lives = b.Obj("Lives", lifesDirector.transform);
 			GameObject unlimitedLives = b.Obj("UnlimitedLives", lifesDirector.transform, false);
+			lifesDirector.lives = lives;
+			lifesDirector.unlimitedLives = unlimitedLives;
 
 			// The map's coin label, which the store finds by its tag, and the store's own.
 			GameObject mapCoins = GameObject.Find("GiftsManager/Coins");
@@ -24,8 +26,9 @@ namespace Host
 			storeCoins.text = "" + PlayerPrefs.GetInt("coins");
 			storeCoins.gameObject.AddComponent<GetCoins>();
 
-			// The store window sells; each item shows its price on its "Price" label.
-			store.gameObject.AddComponent<WindowAnimation>();
+			// The store window sells; each item shows its price on its "Price" label. The lives
+			// window's buy button opens it when the coins are short.
+			canvas.Find("LifesWindow").GetComponent<BuyLife>().shopWindow = store.gameObject.AddComponent<WindowAnimation>();
 			SellItemIAP_Promo sell = store.gameObject.AddComponent<SellItemIAP_Promo>();
 			sell.coinsStore = storeCoins.gameObject;
 			sell.Lives = lives;

@@ -112,7 +112,7 @@ namespace Game.Tests
 			Run("tap ShowWinOffer.showWindow2", "wait 0.7");
 			bool online = InternetClass.hasConnection();
 			Assert.Equal(online ? 1f : 0f, Scale("Store/OfferWindow"));
-			Assert.Equal(online ? 0f : 1f, Scale("Store/NoConnectionWindow"));
+			Assert.Equal(online ? 0f : 1f, Scale("MapCanvas/ErrorWindow"));
 		}
 
 		[Fact]
@@ -183,6 +183,25 @@ namespace Game.Tests
 			Run("tap LifeShowGet.ShowWindow", "tap LifeShowGet.activeVideoAd");
 			Assert.Equal(0, PlayerPrefs.GetInt("dailyad"));
 			Assert.True(Get<Button>("LifesWindow/VideoAd").interactable);
+		}
+
+		[Fact]
+		public void BuyLivesFillsThemForTheirPriceOrOpensTheStore()
+		{
+			PlayerPrefs.SetInt("coins", 1000);
+			PlayerPrefs.SetInt("Lifes", 2);
+			Run("load map", "tap LifeShowGet.ShowWindow", "wait 0.7");
+			Assert.Equal("900", Text("LifesWindow/BuyLifes/Label"));
+			Run("tap BuyLife.Buy", "wait 0.7");
+			Assert.Equal(new[] { 100, 5 }, new[] { PlayerPrefs.GetInt("coins"), PlayerPrefs.GetInt("Lifes") });
+			Assert.Equal("100", Text("GiftsManager/Coins"));
+			Assert.Contains(Firebase.Analytics.FirebaseAnalytics.Logged, e => e.name == "LifesBuy");
+			Assert.Equal(0f, Scale("MapCanvas/LifesWindow"));
+
+			PlayerPrefs.SetInt("Lifes", 2);
+			Run("tap Store.HideWindow", "wait 0.7", "tap LifeShowGet.ShowWindow", "wait 0.7", "tap BuyLife.Buy", "wait 0.7");
+			Assert.Equal(new[] { 100, 2 }, new[] { PlayerPrefs.GetInt("coins"), PlayerPrefs.GetInt("Lifes") });
+			Assert.Equal(1f, Scale("MapCanvas/Store"));
 		}
 
 		[Fact]

@@ -21,7 +21,7 @@ namespace Game.Tests
 		static Product Pack(int n)
 		{
 			IStoreController store = (IStoreController)SceneBuilder.Get(Seller(), "m_StoreController");
-			return store.products.all[n - 1];
+			return ((System.Collections.Generic.List<Product>)SceneBuilder.Get(store.products, "products"))[n - 1];
 		}
 
 		// A store label, inactive ones included.
@@ -180,6 +180,33 @@ namespace Game.Tests
 			Run("load map", "tap SellItemIAP_Promo.unilimitedFreeHours 3600");
 			Assert.InRange(Left(), 3590, 3600);
 			Assert.Equal(2, PlayerPrefs.GetInt("Lifes"));
+		}
+
+		[Fact]
+		public void TapRefusesWhatOnlyAPaymentHandsOut()
+		{
+			Run("load map");
+			string log = Output(() => Run("tap SellItemIAP_Promo.giveItems " + Pack(8).definition.id, "tap TakeTime.UnlimitedLivesActive 86400"));
+			Assert.Contains("refused: SellItemIAP_Promo.giveItems", log);
+			Assert.All(powerUps, key => Assert.Equal(0, PlayerPrefs.GetInt(key)));
+			Assert.Equal(0, Left());
+		}
+
+		[Fact]
+		public void UnlimitedLivesShowUntilTheirTimeIsOver()
+		{
+			double now = new TimeSpan(DateTime.Now.Ticks).TotalSeconds;
+			PlayerPrefs.SetInt("Unlimited", 1);
+			PlayerPrefs.SetInt("Lifes", 2);
+			PlayerPrefs.SetString("timeUnlimitedLives", "" + (now + 60));
+			Run("load map");
+			Assert.NotNull(Obj("LifesDirector/UnlimitedLives"));
+			PlayerPrefs.SetString("timeUnlimitedLives", "" + (now - 60));
+			Run("wait 0.1", "tap LifeShowGet.ShowWindow", "wait 0.7");
+			Assert.Equal(0, PlayerPrefs.GetInt("Unlimited"));
+			Assert.NotNull(Obj("LifesDirector/Lives"));
+			Assert.Null(Obj("LifesDirector/UnlimitedLives"));
+			Assert.Equal(1f, Scale("MapCanvas/LifesWindow"));
 		}
 
 		static LocalNotificationAndroid.Notification[] Reminders() { return LocalNotificationAndroid.Scheduled.ToArray(); }
