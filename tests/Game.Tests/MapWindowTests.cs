@@ -196,7 +196,7 @@ namespace Game.Tests
 			Assert.Equal(new[] { 100, 5 }, new[] { PlayerPrefs.GetInt("coins"), PlayerPrefs.GetInt("Lifes") });
 			Assert.Equal("100", Text("GiftsManager/Coins"));
 			Assert.Contains(Firebase.Analytics.FirebaseAnalytics.Logged, e => e.name == "LifesBuy");
-			Assert.Equal(0f, Scale("MapCanvas/LifesWindow"));
+			Assert.Null(Obj("MapCanvas/LifesWindow"));
 
 			PlayerPrefs.SetInt("Lifes", 2);
 			Run("tap Store.HideWindow", "wait 0.7", "tap LifeShowGet.ShowWindow", "wait 0.7", "tap BuyLife.Buy", "wait 0.7");
