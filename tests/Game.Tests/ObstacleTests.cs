@@ -112,18 +112,19 @@ namespace Game.Tests
 		[Fact]
 		public void TotemsTurnAtAHitAndGoTogetherWhenTheirSidesMatch()
 		{
-			Run("load level 251", "touch 6 11");
-			Assert.Null(Goal(5, 10));
-			Assert.Null(Goal(5, 14));
+			Run("load level 251", "touch 5 29");
+			Assert.Equal(3, Goal(6, 0).counter);
+			Run("touch 5 1");
+			Assert.Null(Goal(7, 28));
 			Assert.Equal(0, Left("secuencers"));
 		}
 
 		[Fact]
 		public void RandomTotemTurnsToAnotherSide()
 		{
-			Run("load level 251", "touch 9 21");
-			Assert.NotEqual(0, Goal(8, 20).counter);
-			Assert.Equal(2, Left("randomSecuencers"));
+			Run("load level 251", "touch 3 4");
+			Assert.NotEqual(2, Goal(3, 3).counter);
+			Assert.Equal(4, Left("randomSecuencers"));
 		}
 
 		[Fact]

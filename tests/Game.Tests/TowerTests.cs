@@ -142,6 +142,26 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void EveryLevelTheTutorialNamesHasItsDataAndItsStepsRunToTheEnd()
+		{
+			int[] levels = { 1, 2, 3, 4, 5, 6, 10, 11, 13, 14, 15, 17, 21, 23, 24, 27, 30, 34, 46, 58, 71, 89, 111, 130, 143, 152, 160,
+				176, 186, 201, 212, 226, 237, 251, 276, 328, 351, 426, 434, 501, 601, 701, 726, 834, 876, 1001, 1026 };
+			foreach (int level in levels)
+			{
+				if (level > 1) SqlQuery.saveLevel(level - 1, 3, 1000, false);
+				Run("load level " + level);
+				// Before any move, the blocks that the first step raises hold what it shows.
+				foreach (GameObject g in Tower.blockGrid)
+				{
+					Block b = g.GetComponent<Block>();
+					Assert.True(b.transform.localScale.x != 1.4f || b.powerUpInstance != null || b.winConditionInstance != null, "level " + level);
+				}
+				for (int step = 0; step < 8 && !Tutorial.disableTutorial; step++) Tutorial.showTutorialDefend();
+				Assert.True(Tutorial.disableTutorial && !Tutorial.dialogWindow.gameObject.activeSelf, "level " + level);
+			}
+		}
+
+		[Fact]
 		public void WinSavesTheLevelAndOpensTheNextOne()
 		{
 			Run("load level 1");
