@@ -23,8 +23,7 @@ public class BuyLife : MonoBehaviour
 			shopWindow.ShowWindow();
 			return;
 		}
-		PlayerPrefs.SetInt("coins", PlayerPrefs.GetInt("coins") - price);
-		GiftsManager.Instance.coinsText.text = string.Empty + PlayerPrefs.GetInt("coins");
+		GiftsManager.Instance.GivePresent(GiftsManager.TypeOfPresent.Monedas, -price);
 		PlayerPrefs.SetInt("Lifes", 5);
 		SyveRel.FBAnalytics.GA_lifesPurchase(SqlQuery.getMaxLevel(), false);
 		LifeWindowController.GetComponent<WindowAnimation>().HideWindow();
