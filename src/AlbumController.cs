@@ -412,6 +412,9 @@ public class AlbumController : MonoBehaviour
 
 		List<int> ListOfIndexes = new List<int>();
 
+		// A selection that falls back to cat 0 during this build is drawn by a rebuild after it.
+		int StoredSelectedCat = PlayerPrefs.GetInt("SelectedCat");
+
 		// Cats Availability Check
 		for (int i = 0; i < GameControll.instance.Cats.Length; i++)
 		{
@@ -447,7 +450,7 @@ public class AlbumController : MonoBehaviour
 			// Maps each listed cat back to its index in Cats by matching Name, so names are
 			// expected to be unique. A duplicate name would add more than one index and shift
 			// every later cat.
-			for (int j = 0; j < finalList.Count; j++)
+			for (int j = 0; j < GameControll.instance.Cats.Length; j++)
 			{
 				if (finalList[i].Name == GameControll.instance.Cats[j].Name)
 				{
@@ -503,6 +506,11 @@ public class AlbumController : MonoBehaviour
 		}
 		// Update indicator of total cats availables
 		TotalCatsText.text = catsCount + "/" + finalList.Count;
+
+		if (PlayerPrefs.GetInt("SelectedCat") != StoredSelectedCat)
+		{
+			SetUpCats(false);
+		}
 	}
 
 	/// <summary>
@@ -570,12 +578,10 @@ public class AlbumController : MonoBehaviour
 			}
 
 			// If the stored selection points at a cat that is not unlocked, it falls back to
-			// UIIndex 0 and rebuilds the whole album. This rebuild happens inside the current
-			// build.
+			// UIIndex 0; SetUpCats rebuilds the whole album once the current build ends.
 			if (GameControll.instance.Cats[CatOrder].Status != (int)GameControll.CatStatus.UNLOCKED && GameControll.instance.Cats[CatOrder].UIIndex == PlayerPrefs.GetInt("SelectedCat"))
 			{
 				PlayerPrefs.SetInt("SelectedCat", 0);
-				SetUpCats(false);
 			}
 
 			if (GameControll.instance.Cats[CatOrder].UIIndex == PlayerPrefs.GetInt("SelectedCat"))

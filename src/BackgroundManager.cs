@@ -106,8 +106,8 @@ public class BackgroundManager : MonoBehaviour
     /// <param name="isStacking">Whether the background is being closed as part of a stack.</param>
     public void CloseBackground(int level, float duration, bool isStacking = false)
     {
-        // Open previous background visible
-        for (int i = level - (isStacking ? 0 : 1); i >= 0; i--)
+        // Open previous background visible, unless this one is being covered by a stacked open
+        for (int i = level - 1; i >= 0 && !isStacking; i--)
         {
             if (backgroundsAlpha[i] == 1)
             {
@@ -131,9 +131,9 @@ public class BackgroundManager : MonoBehaviour
                 result = 1;
             }
 
-            // Update background color
+            // Update background color, scaled as OpenBackground scales it
             Color color = backgrounds[level].color;
-            color.a = result;
+            color.a = result * (level == gradientLevel ? 1 : alphaMax);
             backgrounds[level].color = color;
 
             // Deactivation only happens once the fade has reached zero, so a background that is

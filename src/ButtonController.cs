@@ -70,8 +70,7 @@ public class ButtonController : MonoBehaviour
 
     protected virtual void SetLocks(bool isLocked)
     {
-        // Unlocking shows the caption and hides the lock, but buttonObject is never reactivated
-        // here.
+        // Unlocking shows the caption and the button object and hides the lock.
         buttonText.gameObject.SetActive(!isLocked);
         lockObject.SetActive(isLocked);
         if (isLocked)
@@ -81,6 +80,10 @@ public class ButtonController : MonoBehaviour
             {
                 buttonObject.SetActive(false);
             }
+        }
+        else if (buttonObject != null)
+        {
+            buttonObject.SetActive(true);
         }
     }
 

@@ -36,6 +36,19 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void SelectedCatForSaleFallsBackToMittensWithEachCatOnce()
+		{
+			PassLevels(17);
+			PlayerPrefs.SetInt("RandomSelectionActive", 0);
+			PlayerPrefs.SetInt("SelectedCat", 3);
+			Run("load map");
+			Assert.Equal(0, PlayerPrefs.GetInt("SelectedCat"));
+			Assert.Equal(9, Slots().Length);
+			Assert.Equal(9, Slots().Select(s => s.Name.text).Distinct().Count());
+			Assert.Equal("crownColour", Slot("Mittens").Crown.GetComponent<Image>().sprite.name);
+		}
+
+		[Fact]
 		public void EachTabShowsItsContainerAndComesToTheFront()
 		{
 			Run("load map", "tap AlbumController.OpenAlbum false");

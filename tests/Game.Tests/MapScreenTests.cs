@@ -101,6 +101,10 @@ namespace Game.Tests
 			Assert.InRange(Get<Image>("Backgrounds/Background0").color.a, 0.01f, 0.99f);
 			Run("wait 1");
 			Assert.Null(Obj("Backgrounds/Background0"));
+			Run("tap BackgroundManager.OpenBackground 1 0.5", "wait 1");
+			Assert.Equal(0.75f, Get<Image>("Backgrounds/Background1").color.a);
+			Run("tap BackgroundManager.CloseBackground 1 0.5");
+			Assert.InRange(Get<Image>("Backgrounds/Background1").color.a, 0.01f, 0.75f);
 		}
 
 		[Fact]

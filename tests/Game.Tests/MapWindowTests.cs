@@ -222,6 +222,7 @@ namespace Game.Tests
 			button.ButtonState = ButtonController.ButtonStates.Locked;
 			Assert.Equal("9", Text("RouletteButton/Lock/LockLevel"));
 			Assert.Null(Obj("RouletteButton/Caption"));
+			Assert.Null(Obj("RouletteButton/buttonObject"));
 			Run("tap RouletteButtonController.ShowWindow", "wait 0.1");
 			Assert.True(button.GetComponent<UIUVShineController>().IsEffectActive);
 			Assert.NotEqual(0f, button.transform.localPosition.x);
@@ -231,6 +232,7 @@ namespace Game.Tests
 			Run("wait 0.5", "tap RouletteButtonController.ShowWindow", "wait 0.7");
 			Assert.Equal(0f, button.transform.localPosition.x);
 			Assert.Null(Obj("RouletteButton/Lock"));
+			Assert.NotNull(Obj("RouletteButton/buttonObject"));
 			Assert.Equal(1f, Scale("MapCanvas/RouletteWindow"));
 		}
 	}
