@@ -60,9 +60,9 @@ public class MapGifts : MonoBehaviour
 		maxLevelInWorld = (CurrentWorld + 1) * 35;
 
 
-		// The first-world gift, the mid-world gift and an unclaimed world end all count as a
+		// The first-world gift and an unclaimed mid-world gift or world end all count as a
 		// present to open; 0 is stored then, 1 otherwise.
-		if((DataBaseLastLevel == maxLevelInWorld && DataBaseLastLevel > PlayerPrefs.GetInt("LastCompletedLevel"))||(DataBaseLastLevel == LevelGift && PlayerPrefs.GetInt("FirstWorldReward") == 0 ) || DataBaseLastLevel == maxLevelInWorld - 18)
+		if((DataBaseLastLevel == maxLevelInWorld && DataBaseLastLevel > PlayerPrefs.GetInt("LastCompletedLevel"))||(DataBaseLastLevel == LevelGift && PlayerPrefs.GetInt("FirstWorldReward") == 0 ) || (DataBaseLastLevel == maxLevelInWorld - 18 && DataBaseLastLevel > PlayerPrefs.GetInt("LastCompletedLevel")))
 		{
 			PlayerPrefs.SetInt("ThereIsStillApresentHere", 0);
 		}
@@ -127,7 +127,7 @@ public class MapGifts : MonoBehaviour
 
         // Same condition as in Start, read fresh from the database so a just-finished level
         // counts.
-        if ((DataBaseLastLevel == maxLevelInWorld && DataBaseLastLevel > PlayerPrefs.GetInt("LastCompletedLevel")) || (DataBaseLastLevel == LevelGift && PlayerPrefs.GetInt("FirstWorldReward") == 0 ) || DataBaseLastLevel == maxLevelInWorld -18)
+        if ((DataBaseLastLevel == maxLevelInWorld && DataBaseLastLevel > PlayerPrefs.GetInt("LastCompletedLevel")) || (DataBaseLastLevel == LevelGift && PlayerPrefs.GetInt("FirstWorldReward") == 0 ) || (DataBaseLastLevel == maxLevelInWorld -18 && DataBaseLastLevel > PlayerPrefs.GetInt("LastCompletedLevel")))
 		{
 			StartCoroutine(OpenGiftInMap());
 		}
@@ -260,9 +260,9 @@ public class MapGifts : MonoBehaviour
             // before claiming shows the same gift.
             if (PlayerPrefs.GetInt("AlreadyRoll") == 0)
             {
-                // Random.Range with ints excludes the upper bound, so roll is 2 to 8 and the
-                // Unicornio slot 9 is never rolled.
-                int roll = UnityEngine.Random.Range(2, NumberOfPowerUps - 1);
+                // Random.Range with ints excludes the upper bound, so roll is 2 to 9, the
+                // Unicornio slot included.
+                int roll = UnityEngine.Random.Range(2, NumberOfPowerUps);
 
                 newGifts.Add(gifts[roll]);
 
@@ -370,7 +370,10 @@ public class MapGifts : MonoBehaviour
         GiftsManager.Instance.GivePresent(gifts[lastGift].type, gifts[lastGift].quantity);
 
 
-        PlayerPrefs.SetInt("LastCompletedLevel", maxLevelInWorld - 18);
+        if (GameControll.instance.dlcMap == false)
+            PlayerPrefs.SetInt("LastCompletedLevel", maxLevelInWorld - 18);
+        else
+            PlayerPrefs.SetInt("DlcReward", 1);
         // Clearing AlreadyRoll lets the next present roll a new unique gift.
         PlayerPrefs.SetInt("AlreadyRoll", 0);
 

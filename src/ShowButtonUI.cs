@@ -94,7 +94,7 @@ public class ShowButtonUI : MonoBehaviour {
 
     if (dialogTutorialMAP != null)
     {
-      originalDialogPosition = dialogTutorialMAP.transform.position;
+      originalDialogPosition = dialogTutorialMAP.transform.localPosition;
     }
 
     // Every reference that a tutorial touches must be set. Otherwise no tutorial starts on this
@@ -265,8 +265,6 @@ IEnumerator ShowTutorial()
         GiftsManager.Instance.GivePresent(GiftsManager.TypeOfPresent.Escudo, 1);
 
         PlayerPrefs.SetInt("TutorialCount", TutorialIndex + 1);
-        
-        TutorialHappening = true;
 
         if (PlayerPrefs.GetInt("backflvl") == 1)
         {
@@ -378,8 +376,7 @@ IEnumerator ShowTutorial()
 
         Initialize();
 
-        // The dialog is moved down 600 so it does not cover the shop button. Note that this uses
-        // the stored world position as a local position.
+        // The dialog is moved down 600 so it does not cover the shop button.
         dialogTutorialMAP.transform.localPosition = new Vector2(originalDialogPosition.x, originalDialogPosition.y - 600);
 
         Imageshop.SetActive(true);
@@ -441,6 +438,7 @@ IEnumerator waittoShowTutorial()
 public IEnumerator AdjustTutorialPos()
 {
   yield return new WaitForSeconds(.5f);
+  TutorialHappening = true;
 
   Initialize();
 

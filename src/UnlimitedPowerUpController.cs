@@ -181,9 +181,9 @@ public class UnlimitedPowerUpController : MonoBehaviour
             initTransform.position = transform.position + new Vector3(0, z, x);
         }
 
-        // Subtracts from the current scale, so every call shrinks again. Example: 4 items with
+        // From a scale of 1, each item loses scaleOffset per item past the first: 4 items with
         // scaleOffset 0.1 lose 0.3.
-        initTransform.localScale -= Vector3.one * ((lenght - 1) * scaleOffset);
+        initTransform.localScale = Vector3.one * (1 - (lenght - 1) * scaleOffset);
         initTransform.gameObject.SetActive(true);
     }
 
@@ -198,6 +198,7 @@ public class UnlimitedPowerUpController : MonoBehaviour
         for (int i = 0; i < amount-1; i++)
         {
             yield return new WaitForSeconds(0.5f / coinAmount);
+            coins[i] = Instantiate(pickupCoin, pickupCoin.transform.parent);
             coins[i].TriggerTravel();
             if (i == amount-2) {
                 print("last coin");

@@ -58,7 +58,7 @@ namespace Game.Tests
 			PassLevels(51);
 			Run("load map", "tap MapGifts.ShowPresentWindow", "wait 1.5");
 			int roll = PlayerPrefs.GetInt("LastGift");
-			Assert.InRange(roll, 2, 8);
+			Assert.InRange(roll, 2, 9);
 			string[] items = PrizeItems();
 			Assert.Equal(3, items.Length);
 			Assert.Contains("VidasInfinitas:x15 Minutes", items);
@@ -76,6 +76,53 @@ namespace Game.Tests
 			PlayerPrefs.SetInt("AlreadyRoll", 1);
 			Run("load map", "tap MapGifts.ShowPresentWindow", "wait 1.5");
 			Assert.Equal(roll, PlayerPrefs.GetInt("LastGift"));
+		}
+
+		[Theory]
+		[InlineData(16)]
+		[InlineData(51)]
+		public void MidWorldGiftIsGivenOnce(int passed)
+		{
+			PassLevels(passed);
+			Run("load map", "tap MapGifts.ShowPresentWindow", "wait 1.5");
+			int coins = PlayerPrefs.GetInt("coins");
+			Engine.Reset();
+			Run("load map");
+			Assert.Equal(1, PlayerPrefs.GetInt("ThereIsStillApresentHere"));
+			Run("tap MapGifts.ShowPresentWindow", "wait 1.5");
+			Assert.Null(Obj("Prize"));
+			Assert.Equal(coins, PlayerPrefs.GetInt("coins"));
+		}
+
+		[Fact]
+		public void MidWorldPresentsCanRollTheUnicorn()
+		{
+			PassLevels(51);
+			Run("load map");
+			UnityEngine.Random.InitState(1);
+			int[] rolls = new int[20];
+			for (int i = 0; i < rolls.Length; i++)
+			{
+				PlayerPrefs.SetInt("LastCompletedLevel", 35);
+				Run("tap MapGifts.ShowPresentWindow", "wait 1.5");
+				rolls[i] = PlayerPrefs.GetInt("LastGift");
+			}
+			Assert.Contains(9, rolls);
+			Assert.All(rolls, r => Assert.InRange(r, 2, 9));
+		}
+
+		[Fact]
+		public void FollowerCoinsFlyToTheCoinsLabel()
+		{
+			PassLevels(51);
+			Run("load map", "tap MapGifts.ShowPresentWindow", "wait 1.5");
+			UnlimitedPowerUpController circle = Get<UnlimitedPowerUpController>("Prize/Circle");
+			circle.StartCoroutine(circle.TravelFollowerCoinsCoroutine(3));
+			Run("wait 1.5");
+			PickupCoinAnimation[] followers = circle.GetComponentsInChildren<PickupCoinAnimation>(true).Where(c => c != circle.pickupCoin).ToArray();
+			Assert.Equal(2, followers.Length);
+			Assert.All(followers, c => Assert.Equal(Obj("GiftsManager/Coins").transform.position, c.transform.position));
+			Assert.True(followers[1].trail.activeSelf && followers[1].shards.activeSelf);
 		}
 
 		[Fact]

@@ -81,6 +81,18 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void ATapBeforeTheBoosterTutorialShowsLeavesItForTheNextTapToClose()
+		{
+			PassLevels(4);
+			PlayerPrefs.SetInt("TutorialCount", 1);
+			PlayerPrefs.SetInt("backflvl", 1);
+			Run("load map", "wait 1", "click", "wait 3.5");
+			Assert.True(Shown("Imagenbosster") && Shown("Dialog"));
+			Run("click", "wait 0.6");
+			Assert.False(Shown("Imagenbosster") || Shown("Dialog") || Shown("backPanel"));
+		}
+
+		[Fact]
 		public void MapWithAGiftWaitingShowsTheFullStarJarWhichOpensTheGift()
 		{
 			PassLevels(5);
