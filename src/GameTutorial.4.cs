@@ -600,7 +600,8 @@ public partial class GameTutorial : MonoBehaviour {
 				}
 				if( tIndex == 4 ){
 					GameControll.instance.towerControll.blockGrid[7,0].GetComponent<Block>().resetScale();
-					GameControll.instance.towerControll.blockGrid[10,0].GetComponent<Block>().resetScale();
+					GameControll.instance.towerControll.blockGrid[8,0].GetComponent<Block>().resetScale();
+					GameControll.instance.towerControll.blockGrid[9,0].GetComponent<Block>().resetScale();
 				}
 			}else if( GameControll.instance.maxLevel == 351 ){
 				if( tIndex == 1 ){
@@ -665,8 +666,8 @@ public partial class GameTutorial : MonoBehaviour {
 					GameControll.instance.cameraControll.gameHuds.gameTutorial.tutorialMarkBlock(GameControll.instance.towerControll.blockGrid[8,29].GetComponent<Block>().climbPointR.position);
 				}
 				if( tIndex == 4 ){
-					GameControll.instance.towerControll.blockGrid[9,29].GetComponent<Block>().resetScale();
-					GameControll.instance.towerControll.blockGrid[10,29].GetComponent<Block>().resetScale();
+					GameControll.instance.towerControll.blockGrid[8,29].GetComponent<Block>().resetScale();
+					GameControll.instance.towerControll.blockGrid[7,29].GetComponent<Block>().resetScale();
 					GameControll.instance.towerControll.blockGrid[8,0].GetComponent<Block>().resetScale();
 				}
 			}else if( GameControll.instance.maxLevel == 501 ){

@@ -510,7 +510,7 @@ public class NPC : MonoBehaviour
     public void updateToNearestBlock()
     {
         float distFromSpawn = Vector3.Distance(spawnPoint.position, GameControll.instance.towerControll.blockGrid[ren, col].GetComponent<Block>().blockMesh.position);
-        float distFromnextSpawn = 1;
+        float distFromnextSpawn = float.MaxValue;
         if (walkPath != null)
         {
             if (walkPathIndex + 1 < walkPath.Length)
