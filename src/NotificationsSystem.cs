@@ -84,8 +84,8 @@ public class NotificationsSystem : MonoBehaviour
 
         DateTime now = System.DateTime.Now;
 
-        // Stores the first-run ticks once and never updates them, so after the first day
-        // "NotifRew" is cleared on every start.
+        // Stores the day of the last reminder, so "NotifRew" is cleared on the first start of a
+        // later day only.
         if (!PlayerPrefs.HasKey("dateRew"))
         {
             PlayerPrefs.SetString("dateRew", "" + now.Ticks);
@@ -96,6 +96,7 @@ public class NotificationsSystem : MonoBehaviour
             if ((System.DateTime.Now.Date - dateHistory.Date).TotalDays >= 1)
             {
                 PlayerPrefs.DeleteKey("NotifRew");
+                PlayerPrefs.SetString("dateRew", "" + now.Ticks);
             }
         }
 
@@ -117,9 +118,9 @@ public class NotificationsSystem : MonoBehaviour
                 break;
         }
         int hours = 0;
-        // Hours until 10:00 counting whole hours only: at 15:40, 24 - 5 = 19 hours, landing near
-        // 10:40. At exactly 10 it gives 0, so sent immediately.
-        if (now.Hour > 10)
+        // Hours until the next 10:00 from the start of this hour: at 15:40, 24 - 5 = 19 hours, less
+        // the 40 minutes below. During the 10 o'clock hour it is the next day's 10:00.
+        if (now.Hour >= 10)
         {
             hours = 24 - (now.Hour - 10);
         }
@@ -132,7 +133,7 @@ public class NotificationsSystem : MonoBehaviour
         {
 
             DateTime fecha = DateTime.Now.AddHours(hours);
-            LocalNotificationAndroid.SendNotification(1, hours * 60 * 60, "KleptoCats Blast", mensaje, new Color32(43, 216, 230, 255), true, true, true, "notify_icon_big", LocalNotificationAndroid.NotificationExecuteMode.Inexact);
+            LocalNotificationAndroid.SendNotification(1, hours * 60 * 60 - now.Minute * 60 - now.Second, "KleptoCats Blast", mensaje, new Color32(43, 216, 230, 255), true, true, true, "notify_icon_big", LocalNotificationAndroid.NotificationExecuteMode.Inexact);
             PlayerPrefs.SetString("NotifRew", "1");
         }
 
@@ -151,6 +152,7 @@ public class NotificationsSystem : MonoBehaviour
             if ((System.DateTime.Now.Date - dateHistory.Date).TotalDays >= 1)
             {
                 PlayerPrefs.DeleteKey("Notif7oclock");
+                PlayerPrefs.SetString("date7", "" + now.Ticks);
             }
         }
 
@@ -185,10 +187,11 @@ public class NotificationsSystem : MonoBehaviour
             hours = 19 - now.Hour;
         }
 
-        // During the 19:00 hour the delay is 0, so the flag is cleared and a notification is sent
-        // at once on each start within that hour.
+        // During the 19:00 hour today's reminder is due, so the flag is cleared and the next
+        // day's 19:00 is scheduled in its place.
         if (hours == 0)
         {
+            hours = 24;
             PlayerPrefs.DeleteKey("Notif7oclock");
         }
 
@@ -196,7 +199,7 @@ public class NotificationsSystem : MonoBehaviour
         {
 
             DateTime fecha = DateTime.Now.AddHours(hours);
-            LocalNotificationAndroid.SendNotification(1, hours * 60 * 60, "KleptoCats Blast", mensaje, new Color32(43, 216, 230, 255), true, true, true, "notify_icon_big", LocalNotificationAndroid.NotificationExecuteMode.Inexact);
+            LocalNotificationAndroid.SendNotification(2, hours * 60 * 60 - now.Minute * 60 - now.Second, "KleptoCats Blast", mensaje, new Color32(43, 216, 230, 255), true, true, true, "notify_icon_big", LocalNotificationAndroid.NotificationExecuteMode.Inexact);
             PlayerPrefs.SetString("Notif7oclock", "1");
         }
 
@@ -210,7 +213,7 @@ public class NotificationsSystem : MonoBehaviour
         {
             DateTime fecha = DateTime.Now.AddDays(1);
             string mensaje = GameControll.instance.dataBase.getInGameText("notif24");
-            LocalNotificationAndroid.SendNotification(1, (long)oneday, "KleptoCats Blast", mensaje, new Color32(43, 216, 230, 255), true, true, true, "notify_icon_big", LocalNotificationAndroid.NotificationExecuteMode.Inexact);
+            LocalNotificationAndroid.SendNotification(3, (long)oneday, "KleptoCats Blast", mensaje, new Color32(43, 216, 230, 255), true, true, true, "notify_icon_big", LocalNotificationAndroid.NotificationExecuteMode.Inexact);
             PlayerPrefs.SetString("NotifDay1", "1");
         }
     }
@@ -221,7 +224,7 @@ public class NotificationsSystem : MonoBehaviour
         {
             DateTime fecha = DateTime.Now.AddDays(2);
             string mensaje = GameControll.instance.dataBase.getInGameText("notif48");
-            LocalNotificationAndroid.SendNotification(1, twoday, "KleptoCats Blast", mensaje, new Color32(43, 216, 230, 255), true, true, true, "notify_icon_big", LocalNotificationAndroid.NotificationExecuteMode.Inexact);
+            LocalNotificationAndroid.SendNotification(4, twoday, "KleptoCats Blast", mensaje, new Color32(43, 216, 230, 255), true, true, true, "notify_icon_big", LocalNotificationAndroid.NotificationExecuteMode.Inexact);
             PlayerPrefs.SetString("NotifDay2", "1");
         }
     }
@@ -232,7 +235,7 @@ public class NotificationsSystem : MonoBehaviour
         {
             DateTime fecha = DateTime.Now.AddDays(3);
             string mensaje = GameControll.instance.dataBase.getInGameText("notif288");
-            LocalNotificationAndroid.SendNotification(1, threeday, "KleptoCats Blast", mensaje, new Color32(43, 216, 230, 255), true, true, true, "notify_icon_big", LocalNotificationAndroid.NotificationExecuteMode.Inexact);
+            LocalNotificationAndroid.SendNotification(5, threeday, "KleptoCats Blast", mensaje, new Color32(43, 216, 230, 255), true, true, true, "notify_icon_big", LocalNotificationAndroid.NotificationExecuteMode.Inexact);
             PlayerPrefs.SetString("NotifDay3", "1");
         }
     }

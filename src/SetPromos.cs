@@ -33,15 +33,13 @@ public class SetPromos : MonoBehaviour {
 			if (PlayerPrefs.GetInt ("promo1") == 1) {
 				promo1.SetActive (true);
 			}
-			// Promos 2 to 4 are shown when their flag equals their own number, not 1, so setting a
-			// flag to 1 leaves them hidden.
-			if (PlayerPrefs.GetInt ("promo2") == 2) {
+			if (PlayerPrefs.GetInt ("promo2") == 1) {
 				promo2.SetActive (true);
 			}
-			if (PlayerPrefs.GetInt ("promo3") == 3) {
+			if (PlayerPrefs.GetInt ("promo3") == 1) {
 				promo3.SetActive (true);
 			}
-			if (PlayerPrefs.GetInt ("promo4") == 4) {
+			if (PlayerPrefs.GetInt ("promo4") == 1) {
 				promo4.SetActive (true);
 			}
 		}
@@ -74,7 +72,7 @@ public class SetPromos : MonoBehaviour {
 
 	//put the time in the Ui
 	public void setTimersPromos(){
-		// Each promo's flag is tested against 1 here, unlike in setPromos.
+		// Each promo's flag is tested against 1, as in setPromos.
 		if (PlayerPrefs.HasKey ("promo") && PlayerPrefs.GetInt ("promo") == 1) {
 			if (PlayerPrefs.GetInt ("promo1") == 1) {
 				promo1.GetComponent<TimerBtn> ().setTime (1);

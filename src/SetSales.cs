@@ -4,6 +4,7 @@ using System;
 public class SetSales : MonoBehaviour {
 
 	public Transform content;
+	bool promoOrder;
 
 	// Use this for initialization
 	void Start () {
@@ -26,11 +27,16 @@ public class SetSales : MonoBehaviour {
 	public void changeOrderPromo(){
 		// Moves the third child to the top; backOrder assumes this order to undo it.
 		content.GetChild (2).SetAsFirstSibling ();
+		promoOrder = true;
 	}
 	public void backOrder(){
-		// After these two moves the former first child sits just before the former third, which
-		// ends last.
+		// Only an order that changeOrderPromo changed is put back; these two moves return its
+		// first child to the third place.
+		if (!promoOrder) {
+			return;
+		}
 		content.GetChild (0).SetAsLastSibling ();
 		content.GetChild (2).SetAsLastSibling ();
+		promoOrder = false;
 	}
 }

@@ -11,6 +11,9 @@ namespace SyveRel
 
         protected bool firebaseInitialized = false;
 
+        // This install's own analytics user id, made on its first start and kept in PlayerPrefs.
+        string userId;
+
 
         //Variables to store the EVENT NAMES of the game
         private string _eventItemActioned = "ItemActioned";
@@ -117,11 +120,19 @@ namespace SyveRel
 		public void init() 
 		{
             Debug.Log("------------- init");
+            // Read here, on the main thread as PlayerPrefs needs: the continuation below may run
+            // on another thread.
+            userId = PlayerPrefs.GetString("analyticsUserId", Guid.NewGuid().ToString());
+            PlayerPrefs.SetString("analyticsUserId", userId);
             // The dependency check is asynchronous, so init returns and logs "Fin" before the
             // result is known; analytics setup happens later inside the continuation.
             Firebase.FirebaseApp.CheckAndFixDependenciesAsync().ContinueWith(task => {
-                // task.Result is read without checking for a faulted or cancelled task, so a
-                // failed check surfaces here as an exception inside the continuation.
+                // A faulted or cancelled check has no result; it is logged and analytics stay off.
+                if (task.IsFaulted || task.IsCanceled)
+                {
+                    Debug.LogError("Firebase dependency check failed: " + task.Exception);
+                    return;
+                }
                 dependencyStatus = task.Result;
 
                 // Only Available leads to InitializeFirebase; any other status leaves
@@ -158,7 +169,7 @@ namespace SyveRel
               FirebaseAnalytics.UserPropertySignUpMethod, "Google");
 
             // Set the user ID.
-            FirebaseAnalytics.SetUserId("test_analytics");
+            FirebaseAnalytics.SetUserId(userId);
 
             // Set default session duration values.
             FirebaseAnalytics.SetMinimumSessionDuration(new TimeSpan(0, 0, 10));

@@ -135,7 +135,7 @@ namespace Game.Tests
 		public void EachPromoShowsItsOwnCountdown()
 		{
 			PlayerPrefs.SetInt("promo", 1);
-			PlayerPrefs.SetInt("promo3", 3);
+			PlayerPrefs.SetInt("promo3", 1);
 			Run("load map", "tap SetPromos.saveTimePromo 3");
 			Assert.Equal("Event ends in 8 days", Text("contentPromos/promo3/textoTime"));
 			Assert.Equal("", GameObject.Find("Promos").GetComponent<SetPromos>().promo1.GetComponent<TimerBtn>().textoTime.text);
@@ -160,7 +160,7 @@ namespace Game.Tests
 		{
 			Run("load map");
 			Transform content = Obj("Sales/Content").transform;
-			Assert.Equal(new[] { "Bundles", "Sale", "Coins", "Specials" }, new[] { 0, 1, 2, 3 }.Select(i => content.GetChild(i).name));
+			Assert.Equal(new[] { "Coins", "Bundles", "Sale", "Specials" }, new[] { 0, 1, 2, 3 }.Select(i => content.GetChild(i).name));
 			Assert.Equal("Store", Text("MapCanvas/Store/tittle"));
 			Assert.Equal("King", Text("MapCanvas/Store/OfferTittle4"));
 			Assert.Equal("Offer", Text("MapCanvas/Store/offer2"));

@@ -117,7 +117,7 @@ namespace Game.Tests
 		public void EachPackGrantsItsPowerUpsAndABoughtPromoIsSwitchedOff()
 		{
 			PlayerPrefs.SetInt("promo", 1);
-			for (int i = 1; i <= 4; i++) PlayerPrefs.SetInt("promo" + i, i);
+			for (int i = 1; i <= 4; i++) PlayerPrefs.SetInt("promo" + i, 1);
 			Run("load map");
 			// Each pack, the five power-ups it adds and the three bombs, arrows and boxes.
 			var table = new (int pack, int each, int bombs)[] { (1, 1, 2), (2, 6, 6), (3, 12, 12), (4, 17, 17),
@@ -132,6 +132,16 @@ namespace Game.Tests
 			for (int i = 1; i <= 4; i++) Assert.Equal(0, PlayerPrefs.GetInt("promo" + i));
 			Assert.Equal(0, PlayerPrefs.GetInt("promo"));
 			Assert.False(Obj("MapCanvas/Store").transform.Find("Promos/contentPromos/promo2").gameObject.activeSelf);
+		}
+
+		[Fact]
+		public void PromosFlaggedOnShowAndCountDown()
+		{
+			PlayerPrefs.SetInt("promo", 1);
+			for (int i = 2; i <= 4; i++) PlayerPrefs.SetInt("promo" + i, 1);
+			Run("load map", "tap SetPromos.saveTimePromo 4");
+			Assert.All(new[] { 2, 3, 4 }, i => Assert.NotNull(Obj("contentPromos/promo" + i)));
+			Assert.Equal("Event ends in 8 days", Text("contentPromos/promo4/textoTime"));
 		}
 
 		[Fact]
@@ -213,14 +223,14 @@ namespace Game.Tests
 
 		static string[] Texts(string key, int n) { return Enumerable.Range(1, n).Select(i => Txt(key + i)).ToArray(); }
 
-		// Whole hours from now to the given hour of the day, as the reminders count them.
-		static long HoursTo(int hour, int now) { return (hour - now + 24) % 24 * 3600; }
+		// Seconds from now to the next time the clock strikes the given hour, as the reminders count them.
+		static long SecondsTo(int hour, DateTime now) { return ((hour - now.Hour + 23) % 24 + 1) * 3600 - now.Minute * 60 - now.Second; }
 
 		[Fact]
 		public void TutorialStepReachesFirebaseOnceItsCheckIsDone()
 		{
 			Run("load map", "wait 0.1", "tap GameControll.GA_tutorial 4 2");
-			Assert.Equal("test_analytics", FirebaseAnalytics.userId);
+			Assert.Equal(PlayerPrefs.GetString("analyticsUserId"), FirebaseAnalytics.userId);
 			LoggedEvent e = FirebaseAnalytics.Logged.Last();
 			Assert.Equal("Tutorial", e.name);
 			Assert.Equal("4", e["TutorialID"]);
@@ -228,19 +238,41 @@ namespace Game.Tests
 		}
 
 		[Fact]
+		public void EachInstallKeepsItsOwnAnalyticsUserId()
+		{
+			Run("load map", "wait 0.1");
+			string first = FirebaseAnalytics.userId;
+			Engine.Reset();
+			Commands.Start(dataFolder);
+			Run("load map", "wait 0.1");
+			Assert.Equal(first, FirebaseAnalytics.userId);
+			Engine.Reset();
+			Commands.Start(Path.Combine(dataFolder, "another install"));
+			Run("load map", "wait 0.1");
+			Assert.NotEqual(first, FirebaseAnalytics.userId);
+		}
+
+		[Fact]
 		public void FirstStartSchedulesTheDailyAndInstallReminders()
 		{
-			int before = DateTime.Now.Hour;
+			DateTime before = DateTime.Now;
 			Run("load map");
-			int after = DateTime.Now.Hour;
+			DateTime after = DateTime.Now;
 			var sent = Reminders();
 			Assert.Equal(5, sent.Length);
 			Assert.Contains(sent[0].message, Texts("dailyNotif", 3));
-			Assert.Contains(sent[0].delaySeconds, new[] { HoursTo(10, before), HoursTo(10, after) });
+			Assert.InRange(sent[0].delaySeconds, SecondsTo(10, after), SecondsTo(10, before));
 			Assert.Contains(sent[1].message, Texts("rndNotif", 4));
-			Assert.Contains(sent[1].delaySeconds, new[] { HoursTo(19, before), HoursTo(19, after) });
+			Assert.InRange(sent[1].delaySeconds, SecondsTo(19, after), SecondsTo(19, before));
 			Assert.Equal(new[] { Txt("notif24"), Txt("notif48"), Txt("notif288") }, sent.Skip(2).Select(n => n.message));
 			Assert.Equal(new long[] { 86400, 172800, 259200 }, sent.Skip(2).Select(n => n.delaySeconds));
+		}
+
+		[Fact]
+		public void FirstStartRemindersEachHaveTheirOwnId()
+		{
+			Run("load map");
+			Assert.Equal(5, Reminders().Select(n => n.id).Distinct().Count());
 		}
 
 		[Fact]
@@ -249,8 +281,8 @@ namespace Game.Tests
 			Run("load map");
 			LocalNotificationAndroid.Scheduled.Clear();
 			Run("load map");
-			// In the 19 o'clock hour the evening reminder is sent on every start (its delay is 0).
-			if (DateTime.Now.Hour == 19) Assert.Equal(new long[] { 0 }, Reminders().Select(n => n.delaySeconds));
+			// In the 19 o'clock hour the evening reminder is moved on to the next day's 19:00 on every start.
+			if (DateTime.Now.Hour == 19) Assert.InRange(Reminders().Single().delaySeconds, 82800, 86400);
 			else Assert.Empty(Reminders());
 		}
 
