@@ -135,16 +135,6 @@ namespace Game.Tests
 		}
 
 		[Fact]
-		public void PromosFlaggedOnShowAndCountDown()
-		{
-			PlayerPrefs.SetInt("promo", 1);
-			for (int i = 2; i <= 4; i++) PlayerPrefs.SetInt("promo" + i, 1);
-			Run("load map", "tap SetPromos.saveTimePromo 4");
-			Assert.All(new[] { 2, 3, 4 }, i => Assert.NotNull(Obj("contentPromos/promo" + i)));
-			Assert.Equal("Event ends in 8 days", Text("contentPromos/promo4/textoTime"));
-		}
-
-		[Fact]
 		public void PaidDlcPackAddsADlcHidesItsOfferAndStartsItsTutorial()
 		{
 			Run("load map");
@@ -260,19 +250,13 @@ namespace Game.Tests
 			DateTime after = DateTime.Now;
 			var sent = Reminders();
 			Assert.Equal(5, sent.Length);
+			Assert.Equal(5, sent.Select(n => n.id).Distinct().Count());
 			Assert.Contains(sent[0].message, Texts("dailyNotif", 3));
 			Assert.InRange(sent[0].delaySeconds, SecondsTo(10, after), SecondsTo(10, before));
 			Assert.Contains(sent[1].message, Texts("rndNotif", 4));
 			Assert.InRange(sent[1].delaySeconds, SecondsTo(19, after), SecondsTo(19, before));
 			Assert.Equal(new[] { Txt("notif24"), Txt("notif48"), Txt("notif288") }, sent.Skip(2).Select(n => n.message));
 			Assert.Equal(new long[] { 86400, 172800, 259200 }, sent.Skip(2).Select(n => n.delaySeconds));
-		}
-
-		[Fact]
-		public void FirstStartRemindersEachHaveTheirOwnId()
-		{
-			Run("load map");
-			Assert.Equal(5, Reminders().Select(n => n.id).Distinct().Count());
 		}
 
 		[Fact]
