@@ -422,15 +422,15 @@ public class AlbumController : MonoBehaviour
 			{
 				if (i == GameControll.instance.Cats[j].OrderIndex) // Check if it's the correct cat, because NOT all cats are created
 				{
-					if (GameControll.instance.Cats[j].Status == 2)
+					if (GameControll.instance.Cats[j].Status == (int)GameControll.CatStatus.UNLOCKED)
 					{
 						catsBased.Add(GameControll.instance.Cats[j]);
 					}
-					if (GameControll.instance.Cats[j].Status == 1)
+					if (GameControll.instance.Cats[j].Status == (int)GameControll.CatStatus.AVAIBLE)
 					{
 						CatsNotAvailable.Add(GameControll.instance.Cats[j]);
 					}
-					if (GameControll.instance.Cats[j].Status == 0)
+					if (GameControll.instance.Cats[j].Status == (int)GameControll.CatStatus.LOCKED)
 					{
 						CatsAvailable.Add(GameControll.instance.Cats[j]);
 					}
@@ -494,7 +494,7 @@ public class AlbumController : MonoBehaviour
 					createCatForAlbum(i, ListOfIndexes[i], isItNewCat);
 				}
 				// If is out of time but still unlocked.
-				else if (result < System.TimeSpan.Zero && GameControll.instance.Cats[ListOfIndexes[i]].Status == 2)
+				else if (result < System.TimeSpan.Zero && GameControll.instance.Cats[ListOfIndexes[i]].Status == (int)GameControll.CatStatus.UNLOCKED)
 				{
 					createCatForAlbum(i, ListOfIndexes[i], isItNewCat);
 				}
@@ -542,7 +542,7 @@ public class AlbumController : MonoBehaviour
 		{
 			// Free cats that reach their unlock level become unlocked here and are added to
 			// avaibleCats; other cats turn buyable unless they are already unlocked.
-			if (GameControll.instance.Cats[CatOrder].isItFree == true && GameControll.instance.Cats[CatOrder].Status != 2)
+			if (GameControll.instance.Cats[CatOrder].isItFree == true && GameControll.instance.Cats[CatOrder].Status != (int)GameControll.CatStatus.UNLOCKED)
 			{
 				GameControll.instance.Cats[CatOrder].Status = (int)GameControll.CatStatus.UNLOCKED;
 				GameControll.instance.avaibleCats.Add(GameControll.instance.Cats[CatOrder].UIIndex);

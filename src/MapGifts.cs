@@ -197,9 +197,9 @@ public class MapGifts : MonoBehaviour
                     catIndex = GameControll.instance.Cats[i].UIIndex;
                     catName = GameControll.instance.Cats[i].Name;
                     GameControll.instance.avaibleCats.Add(GameControll.instance.Cats[i].UIIndex);
-                    GameControll.instance.Cats[i].Status = 2;
+                    GameControll.instance.Cats[i].Status = (int)GameControll.CatStatus.UNLOCKED;
                     GameControll.instance.SaveCatStatus();
-                    GameControll.instance.Cats[i].notificationStatus = 1;
+                    GameControll.instance.Cats[i].notificationStatus = (int)GameControll.NotificationStatus.UNSEEN;
                     GameControll.instance.SaveCatNotificationStatus();
                     UINotifications.checkNotifications();
                     PlayerPrefs.SetInt("SelectedCat", catIndex);
@@ -223,7 +223,7 @@ public class MapGifts : MonoBehaviour
 			{
 				if (GameControll.instance.Cats[i].UnlockLevel == DataBaseLastLevel)
 				{
-                    GameControll.instance.Cats[i].Status = 1;
+                    GameControll.instance.Cats[i].Status = (int)GameControll.CatStatus.AVAIBLE;
 					GameControll.instance.SaveCatStatus();
 					Album.SetUpCats(false);
 				}
