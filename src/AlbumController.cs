@@ -405,9 +405,9 @@ public class AlbumController : MonoBehaviour
 		// Random cat space
 		createRandom(isItNewCat);
 
-		List<GameControll.Cat> catsBased = new List<GameControll.Cat>();
-		List<GameControll.Cat> CatsNotAvailable = new List<GameControll.Cat>();
-		List<GameControll.Cat> CatsAvailable = new List<GameControll.Cat>();
+		List<GameControll.Cat> CatsUnlocked = new List<GameControll.Cat>();
+		List<GameControll.Cat> CatsForSale = new List<GameControll.Cat>();
+		List<GameControll.Cat> CatsLocked = new List<GameControll.Cat>();
 		List<GameControll.Cat> finalList = new List<GameControll.Cat>();
 
 		List<int> ListOfIndexes = new List<int>();
@@ -424,15 +424,15 @@ public class AlbumController : MonoBehaviour
 				{
 					if (GameControll.instance.Cats[j].Status == (int)GameControll.CatStatus.UNLOCKED)
 					{
-						catsBased.Add(GameControll.instance.Cats[j]);
+						CatsUnlocked.Add(GameControll.instance.Cats[j]);
 					}
 					if (GameControll.instance.Cats[j].Status == (int)GameControll.CatStatus.AVAIBLE)
 					{
-						CatsNotAvailable.Add(GameControll.instance.Cats[j]);
+						CatsForSale.Add(GameControll.instance.Cats[j]);
 					}
 					if (GameControll.instance.Cats[j].Status == (int)GameControll.CatStatus.LOCKED)
 					{
-						CatsAvailable.Add(GameControll.instance.Cats[j]);
+						CatsLocked.Add(GameControll.instance.Cats[j]);
 					}
 				}
 			}
@@ -440,9 +440,9 @@ public class AlbumController : MonoBehaviour
 
 		// Display order is status 2 first, then status 0, then status 1. Each group keeps
 		// OrderIndex order.
-		finalList.AddRange(catsBased);      // Cats Unlocked
-		finalList.AddRange(CatsAvailable);
-		finalList.AddRange(CatsNotAvailable);   // Cats Available to buy with prize
+		finalList.AddRange(CatsUnlocked);      // Cats Unlocked
+		finalList.AddRange(CatsLocked);
+		finalList.AddRange(CatsForSale);   // Cats Available to buy with prize
 
 		// Position cats
 		for (int i = 0; i < finalList.Count; i++)
@@ -522,7 +522,7 @@ public class AlbumController : MonoBehaviour
 	public void createCatForAlbum(int CatNumber, int CatOrder, bool isItNewCat)
 	{
 		// Highest level reached by the player.
-		int NumberOfCats = SqlQuery.getMaxLevel();
+		int MaxLevel = SqlQuery.getMaxLevel();
 
 		// Create the cat GameObject, then make it child to it's parent pivot, then spawn it on the parent anchor position even if has rejusted to fit the in screen. 
 		GameObject NewCat = Instantiate(CatObject, Pivots[(CatNumber + 1)]);
@@ -538,7 +538,7 @@ public class AlbumController : MonoBehaviour
 		NewCatObject.PhotoContainder.sprite = Resources.Load<Sprite>("KleptoPhotos/Cat_" + GameControll.instance.Cats[CatOrder].UIIndex);
 
 		// Disable or Enable cat info based on their status.
-		if (NumberOfCats >= GameControll.instance.Cats[CatOrder].UnlockLevel || unlockAllCats == true)
+		if (MaxLevel >= GameControll.instance.Cats[CatOrder].UnlockLevel || unlockAllCats == true)
 		{
 			// Free cats that reach their unlock level become unlocked here and are added to
 			// avaibleCats; other cats turn buyable unless they are already unlocked.
