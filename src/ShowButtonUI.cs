@@ -520,8 +520,7 @@ void ChangeCat()
 }
 
 /// <summary>
-/// Closes by level. Case 1050 matches EndlessLevelCase, and cases 2 and 1050 have no counterpart in
-/// Update.
+/// Closes by level. Cases 2 and EndlessLevelCase (1050) have no counterpart in Update.
 /// </summary>
 public void closeTutorial()
 {
@@ -538,7 +537,7 @@ public void closeTutorial()
       rouletteBC.transform.SetSiblingIndex(indexOrigin);
       break;
 
-    case 1050:
+    case EndlessLevelCase:
       endless.transform.SetSiblingIndex(indexOrigin);
       break;
 
