@@ -230,8 +230,7 @@ public class UnlimitedPowerUpController : MonoBehaviour
             // Departures are staggered by 0.06 s. Items without finalPosGO shrink to zero where
             // they are.
             yield return new WaitForSeconds(0.06f);
-            var temp = reversedContents[i];
-            if (PowerupArray[temp].finalPosGO != null)
+            if (PowerupArray[reversedContents[i]].finalPosGO != null)
             {
                 PowerupArray[reversedContents[i]].TriggerTravel();
             }
