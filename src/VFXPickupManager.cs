@@ -49,10 +49,10 @@ public class VFXPickupManager : MonoBehaviour
                     // Each faded button needs an Image on itself and a Text below it.
                     // GetComponentsInChildren also returns the button's own Image.
                     button.GetComponent<Image>().DOFade(1, 0.4f).SetEase(Ease.OutCubic);
-                    Image[] img = button.gameObject.GetComponentsInChildren<Image>();
-                    foreach (Image i in img)
+                    Image[] images = button.gameObject.GetComponentsInChildren<Image>();
+                    foreach (Image image in images)
                     {
-                        i.DOFade(1, 0.4f).SetEase(Ease.OutCubic);
+                        image.DOFade(1, 0.4f).SetEase(Ease.OutCubic);
                         
                     }
                     button.GetComponentInChildren<Text>().DOFade(1, 0.4f).SetEase(Ease.OutCubic);
@@ -105,10 +105,10 @@ public class VFXPickupManager : MonoBehaviour
                 if (button.active)
                 {
                     button.GetComponent<Image>().DOFade(0, 0.30f).SetEase(Ease.OutCubic);
-                    Image[] img = button.gameObject.GetComponentsInChildren<Image>();
-                    foreach (Image i in img)
+                    Image[] images = button.gameObject.GetComponentsInChildren<Image>();
+                    foreach (Image image in images)
                     {
-                        i.DOFade(0, 0.2f).SetEase(Ease.OutCubic);
+                        image.DOFade(0, 0.2f).SetEase(Ease.OutCubic);
                     }
                     button.GetComponentInChildren<Text>().DOFade(0, 0.2f).SetEase(Ease.OutCubic);
                 }
@@ -209,14 +209,14 @@ public class VFXPickupManager : MonoBehaviour
             Gift escudo = new Gift();   
             escudo.type = GiftsManager.TypeOfPresent.Escudo;   
             escudo.desText = "30 min";   
-            Gift bombas = new Gift();   
-            bombas.type = GiftsManager.TypeOfPresent.CatCupon;   
-            bombas.desText = string.Empty;   
+            Gift catCupon = new Gift();   
+            catCupon.type = GiftsManager.TypeOfPresent.CatCupon;   
+            catCupon.desText = string.Empty;   
             list.Add(escoba);   
             list.Add(checkerPlane);   
             list.Add(drill);   
             list.Add(ut);   
-            list.Add(bombas);   
+            list.Add(catCupon);   
             ClaimGifts(list);
         }
     }
