@@ -55,13 +55,13 @@ public class AchivementComponent : MonoBehaviour
         {
             loadAchievement = true;
             achivementsCards = new AchivementCard[GameControll.instance.dataBase.achivements.Length];
-            Transform temP;
+            Transform newCard;
             for (int i = 0; i < GameControll.instance.dataBase.achivements.Length; i++)
             {
-                temP = Instantiate(achievementCard, cardContainer);
+                newCard = Instantiate(achievementCard, cardContainer);
                 // The nth child of cardContainer is stored under its achievement number minus one.
                 // The array follows achievement order while the children follow display order.
-                achivementsCards[achievementReArangement[i] - 1] = temP.GetComponent<AchivementCard>();
+                achivementsCards[achievementReArangement[i] - 1] = newCard.GetComponent<AchivementCard>();
             }
             
 

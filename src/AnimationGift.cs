@@ -17,14 +17,14 @@ public class AnimationGift : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        Color dst = tapa.transform.GetComponent<UnityEngine.UI.Image>().material.color;
+        Color lidColor = tapa.transform.GetComponent<UnityEngine.UI.Image>().material.color;
 
         if (startAnimation) {
             // Alpha drops 0.1 per frame, so a fully opaque lid fades in about ten frames.
-            dst.a = dst.a - .1f;
+            lidColor.a = lidColor.a - .1f;
             // Color is a struct, so the changed copy must be assigned back for the fade to show.
-            tapa.transform.GetComponent<UnityEngine.UI.Image>().material.color = dst;
-            if (dst.a == 0)
+            tapa.transform.GetComponent<UnityEngine.UI.Image>().material.color = lidColor;
+            if (lidColor.a == 0)
                 startAnimation = false;
         }
     }

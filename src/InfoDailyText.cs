@@ -28,7 +28,7 @@ public class InfoDailyText : MonoBehaviour
         // whatever look the prefab or a previous call gave them.
         if (PlayerPrefs.GetInt("atMaxDailyLevel") == 0)
         {
-            Color32 extraColor = new Color32(96, 96, 96, 255);
+            Color32 dimColor = new Color32(96, 96, 96, 255);
 
             for (int i = 0; i < MedalImages.Length; i++)
             {
@@ -43,7 +43,7 @@ public class InfoDailyText : MonoBehaviour
                 else
                 {
                     MedalImages[i].material = ObscureMaterial;
-                    MedalImages[i].color = extraColor;
+                    MedalImages[i].color = dimColor;
                 }
 
             }
