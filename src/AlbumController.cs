@@ -620,7 +620,7 @@ public class AlbumController : MonoBehaviour
 		{
 			NewCatObject.LevelUnockElements.SetActive(true);
 			NewCatObject.LevelUnlockNumber.text = "" + GameControll.instance.Cats[CatOrder].UnlockLevel;
-			NewCatObject.LevelUnlockText.text = GameControll.instance.dataBase.getInGameText("status"); ;
+			NewCatObject.LevelUnlockText.text = GameControll.instance.dataBase.getInGameText("status");
 			NewCatObject.Available = false;
 			NewCatObject.Unlocked = false;
 			NewCatObject.Crown.GetComponent<Image>().sprite = crownBW;

@@ -30,7 +30,7 @@ public class InfoSpecialEvent : MonoBehaviour
         }
         else
         {
-            DesText.text = DesText.text = GameControll.instance.dataBase.getInGameText("collect_B");
+            DesText.text = GameControll.instance.dataBase.getInGameText("collect_B");
             RewardsIcons[1].SetActive(true);
             GifsIcons[1].SetActive(true);
             HowManyTest[1].SetActive(true);

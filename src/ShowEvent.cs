@@ -84,11 +84,11 @@ public class ShowEvent : MonoBehaviour {
 
 		if (DateTime.Now >= EventStart2 && DateTime.Now <= EventEnds2)
 		{
-			textoReminder.text = GameControll.instance.dataBase.getGUI_Text("eventReminder") + " " + (days+1) + " " + GameControll.instance.dataBase.getGUI_Text("days"); ;
+			textoReminder.text = GameControll.instance.dataBase.getGUI_Text("eventReminder") + " " + (days+1) + " " + GameControll.instance.dataBase.getGUI_Text("days");
 			// Shown only in the last three days and only if the reminder has not been dismissed
 			// before.
 			if (PlayerPrefs.GetInt("EventoVisto2")==0 && days <=2) {
-				textoReminder.text = GameControll.instance.dataBase.getGUI_Text("eventReminder") + " " + (days+1) + " " + GameControll.instance.dataBase.getGUI_Text("days");;
+				textoReminder.text = GameControll.instance.dataBase.getGUI_Text("eventReminder") + " " + (days+1) + " " + GameControll.instance.dataBase.getGUI_Text("days");
 				blockPanel.SetActive (true);
 				tabMenu.GetComponent<ChangeOrder> ().openWindow ();
 
