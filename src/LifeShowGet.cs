@@ -68,7 +68,7 @@ public class LifeShowGet : MonoBehaviour
 			print("NTER");
 			btnBuyLifes.SetActive(true);
 			btnBuyLifes.gameObject.GetComponent<Button>().interactable = true;
-			Text myText = btnBuyLifes.gameObject.transform.GetChild(0).GetComponent<Text>() as Text;
+			Text myText = btnBuyLifes.gameObject.transform.GetChild(0).GetComponent<Text>();
 			Color exCol;
 			exCol = new Color();
 
@@ -105,7 +105,7 @@ public class LifeShowGet : MonoBehaviour
 		{
 			btnVideoAd.gameObject.SetActive(true);
 			btnVideoAd.gameObject.GetComponent<Button>().interactable = true;
-			Text myText2 = btnVideoAd.gameObject.transform.GetChild(0).GetComponent<Text>() as Text;
+			Text myText2 = btnVideoAd.gameObject.transform.GetChild(0).GetComponent<Text>();
 			Color exCol;
 			exCol = new Color();
 
@@ -118,7 +118,7 @@ public class LifeShowGet : MonoBehaviour
 		{
 			btnVideoAd.gameObject.SetActive(true);
 			btnVideoAd.gameObject.GetComponent<Button>().interactable = false;
-			Text myText2 = btnVideoAd.gameObject.transform.GetChild(0).GetComponent<Text>() as Text;
+			Text myText2 = btnVideoAd.gameObject.transform.GetChild(0).GetComponent<Text>();
 			Color exCol;
 			exCol = new Color();
 
