@@ -45,15 +45,14 @@ public class LifeShowGet : MonoBehaviour
 	public void ShowWindow()
 	{
 		string savedTimeAd = PlayerPrefs.GetString("timeLifeAd");
-		double extraTime = 0;
+		double savedSeconds = 0;
 
 		// timeLifeAd holds a tick count read as seconds; after 10800 seconds (3 hours) the daily
 		// video ad is made available again.
 		if (savedTimeAd != string.Empty)
 		{
-			extraTime = double.Parse(savedTimeAd);
-			long loadedTimeAd = System.DateTime.Now.Ticks;
-			double elapsedTimeAd = new TimeSpan(loadedTimeAd).TotalSeconds - extraTime;
+			savedSeconds = double.Parse(savedTimeAd);
+			double elapsedTimeAd = new TimeSpan(System.DateTime.Now.Ticks).TotalSeconds - savedSeconds;
 			if (elapsedTimeAd >= 10800)
 			{
 				PlayerPrefs.SetInt("dailyad", 0);
