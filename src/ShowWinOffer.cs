@@ -49,8 +49,7 @@ public class ShowWinOffer : MonoBehaviour
                 double myTS = double.Parse(PlayerPrefs.GetString("WinOffer"));
                 long ticks = System.DateTime.Now.Ticks;
                 TimeSpan ts = new TimeSpan(ticks);
-                double ts2 = ts.TotalSeconds;
-                double resta = ts2 - myTS;
+                double resta = ts.TotalSeconds - myTS;
                 // 86400 seconds is one day; the offer comes back at most once a day, and only on a
                 // start after that day has passed.
                 if (resta > 86400)
