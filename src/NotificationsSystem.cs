@@ -213,7 +213,7 @@ public class NotificationsSystem : MonoBehaviour
         {
             DateTime fecha = DateTime.Now.AddDays(1);
             string mensaje = GameControll.instance.dataBase.getInGameText("notif24");
-            LocalNotificationAndroid.SendNotification(3, (long)oneday, "KleptoCats Blast", mensaje, new Color32(43, 216, 230, 255), true, true, true, "notify_icon_big", LocalNotificationAndroid.NotificationExecuteMode.Inexact);
+            LocalNotificationAndroid.SendNotification(3, oneday, "KleptoCats Blast", mensaje, new Color32(43, 216, 230, 255), true, true, true, "notify_icon_big", LocalNotificationAndroid.NotificationExecuteMode.Inexact);
             PlayerPrefs.SetString("NotifDay1", "1");
         }
     }
