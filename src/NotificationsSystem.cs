@@ -100,9 +100,9 @@ public class NotificationsSystem : MonoBehaviour
             }
         }
 
-        System.Random Ram = new System.Random();
+        System.Random random = new System.Random();
         // Upper bound is exclusive, so this picks 1 to 3, one per message.
-        int number = Ram.Next(1, 4);
+        int number = random.Next(1, 4);
         string mensaje = "";
 
         switch (number)
@@ -156,9 +156,9 @@ public class NotificationsSystem : MonoBehaviour
             }
         }
 
-        System.Random Ram = new System.Random();
+        System.Random random = new System.Random();
         // Picks 1 to 4, one per message.
-        int number = Ram.Next(1, 5);
+        int number = random.Next(1, 5);
         string mensaje = "";
 
         switch (number)
