@@ -286,18 +286,18 @@ namespace SyveRel
 		}
 
         //Log an analytics event with the arguments received.
-        public static void GA_LevelStats(int level, int maxLevel, int stars, int itemId, int maxCombo, int midCombo, int numCombos, int secPlayed, string status)
+        public static void GA_LevelStats(int level, int maxLevel, int stars, int points, int maxCombo, int midCombo, int numCombos, int secPlayed, string status)
         {
 			Debug.Log("GA_LevelStats");
 
 			if (instance) {
 
-				// The itemId argument is sent under the Points parameter name.
+				// The points argument is sent under the Points parameter name.
 				FirebaseAnalytics.LogEvent(instance._eventLevelStats, 
                     new Parameter(FirebaseAnalytics.ParameterLevel, level), 
                     new Parameter(instance._paramMaxLevel, maxLevel), 
                     new Parameter(instance._paramStars, stars),
-					new Parameter(instance._paramPoints, itemId), 
+					new Parameter(instance._paramPoints, points), 
                     new Parameter(instance._paramMaxCombo, maxCombo), 
                     new Parameter(instance._paramMidCombo, midCombo), 
                     new Parameter(instance._paramNumCombos, numCombos), 
