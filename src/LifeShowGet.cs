@@ -45,15 +45,14 @@ public class LifeShowGet : MonoBehaviour
 	public void ShowWindow()
 	{
 		string savedTimeAd = PlayerPrefs.GetString("timeLifeAd");
-		double extraTime = 0;
+		double savedSeconds = 0;
 
 		// timeLifeAd holds a tick count read as seconds; after 10800 seconds (3 hours) the daily
 		// video ad is made available again.
 		if (savedTimeAd != string.Empty)
 		{
-			extraTime = double.Parse(savedTimeAd);
-			long loadedTimeAd = System.DateTime.Now.Ticks;
-			double elapsedTimeAd = new TimeSpan(loadedTimeAd).TotalSeconds - extraTime;
+			savedSeconds = double.Parse(savedTimeAd);
+			double elapsedTimeAd = new TimeSpan(System.DateTime.Now.Ticks).TotalSeconds - savedSeconds;
 			if (elapsedTimeAd >= 10800)
 			{
 				PlayerPrefs.SetInt("dailyad", 0);
@@ -68,7 +67,7 @@ public class LifeShowGet : MonoBehaviour
 			print("NTER");
 			btnBuyLifes.SetActive(true);
 			btnBuyLifes.gameObject.GetComponent<Button>().interactable = true;
-			Text myText = btnBuyLifes.gameObject.transform.GetChild(0).GetComponent<Text>() as Text;
+			Text myText = btnBuyLifes.gameObject.transform.GetChild(0).GetComponent<Text>();
 			Color exCol;
 			exCol = new Color();
 
@@ -105,7 +104,7 @@ public class LifeShowGet : MonoBehaviour
 		{
 			btnVideoAd.gameObject.SetActive(true);
 			btnVideoAd.gameObject.GetComponent<Button>().interactable = true;
-			Text myText2 = btnVideoAd.gameObject.transform.GetChild(0).GetComponent<Text>() as Text;
+			Text myText2 = btnVideoAd.gameObject.transform.GetChild(0).GetComponent<Text>();
 			Color exCol;
 			exCol = new Color();
 
@@ -118,7 +117,7 @@ public class LifeShowGet : MonoBehaviour
 		{
 			btnVideoAd.gameObject.SetActive(true);
 			btnVideoAd.gameObject.GetComponent<Button>().interactable = false;
-			Text myText2 = btnVideoAd.gameObject.transform.GetChild(0).GetComponent<Text>() as Text;
+			Text myText2 = btnVideoAd.gameObject.transform.GetChild(0).GetComponent<Text>();
 			Color exCol;
 			exCol = new Color();
 
