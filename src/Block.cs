@@ -177,7 +177,7 @@ public class Block : MonoBehaviour
 		particle.DOMove(huds.winConditionsPosition(), huds.delayForUpdate).OnComplete(() => Destroy(particle.gameObject));
 	}
 
-	// Walkers (their issue gives these their rules).
+	// Called for a chain's static blocks; it does nothing.
 	public void KillVoodieDelayed(int order, int total)
 	{
 	}

@@ -5,7 +5,7 @@ using UnityEngine;
 /// <summary>
 /// The tower's goals and obstacles: each sits on a block as a WinCondition. What a chain does
 /// to those it touches, their turn after each normal move, the goals the level's new blocks bring,
-/// and the tutorial's placements and highlights. The walkers' members are the walkers' issue.
+/// and the tutorial's placements and highlights. The walkers' members are in TowerControllWalkers.cs.
 /// </summary>
 public partial class TowerControll : MonoBehaviour
 {
