@@ -111,7 +111,7 @@ public partial class TowerControll : MonoBehaviour
 		// Taps are ignored during the touch cooldown or when no moves are left.
 		if(touchCoolDown && (int)GameControll.instance.dataBase.looseConditions["moves"] > 0)
 		{
-			if((int)GameControll.instance.typeGameplay == (int)GameControll.gamplayType.Puzzle)
+			if(GameControll.instance.typeGameplay == GameControll.gamplayType.Puzzle)
 			{
 				swipeSelection(gesture);
 			}
@@ -409,7 +409,7 @@ public partial class TowerControll : MonoBehaviour
 			// Points are not added during the end sequence.
 			if(!GameControll.instance.towerControll.endSecuence)
 			{
-				GameControll.instance.actualPoints +=(int)GameControll.instance.dataBase.calcComboValue(actualRow);
+				GameControll.instance.actualPoints +=GameControll.instance.dataBase.calcComboValue(actualRow);
 				GameControll.instance.cameraControll.gameHuds.actualPoints.text = string.Empty+GameControll.instance.actualPoints;
 			}
 
@@ -440,7 +440,7 @@ public partial class TowerControll : MonoBehaviour
 
 			// allowOnePush lasts for a single chain and is cleared here.
 			GameControll.instance.allowOnePush = false;
-			if((int)GameControll.instance.typeGameplay == (int)GameControll.gamplayType.Puzzle && !GameControll.instance.powerUps())
+			if(GameControll.instance.typeGameplay == GameControll.gamplayType.Puzzle && !GameControll.instance.powerUps())
 			{
 				StartCoroutine(npcPathCoroutine());
 			}
