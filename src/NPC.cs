@@ -169,9 +169,9 @@ public class NPC : MonoBehaviour
         // Overwrites the field initializer of 3, so the per-mode multipliers in Start scale the
         // database value.
         if (GameControll.instance.typeGameplay == GameControll.gamplayType.Conquer)
-            speed = (float)GameControll.instance.dataBase.getDataForLevelConquer("npcBaseSpeed");
+            speed = GameControll.instance.dataBase.getDataForLevelConquer("npcBaseSpeed");
        else
-            speed = (float)GameControll.instance.dataBase.getDataForLevelDefend("npcBaseSpeed");
+            speed = GameControll.instance.dataBase.getDataForLevelDefend("npcBaseSpeed");
     }
 
     /// <summary>
@@ -402,7 +402,7 @@ public class NPC : MonoBehaviour
     /// </summary>
     private IEnumerator winNPCCorutine()
     {
-        yield return new WaitForSeconds((float)0.1);
+        yield return new WaitForSeconds(0.1f);
 
         GameControll.instance.towerControll.aNpcReachTop(this.gameObject);
 
