@@ -25,10 +25,9 @@ public partial class GameTutorial : MonoBehaviour
 			this.disablePowerUps();
 			// The name is fetched once, so every dialog built in this call uses the same pet name.
 			string currentCatName = GameControll.instance.getCurrentCatName();
-			int maxLevel = GameControll.instance.maxLevel;
 			// The switch is keyed on maxLevel, which the guard makes equal to level. Dialog keys
 			// are built from level, so case N reads entries "N_1", "N_2" and so on.
-			switch (maxLevel)
+			switch (GameControll.instance.maxLevel)
 			{
 			case 1:
 				switch (this.tutorialIndex)
