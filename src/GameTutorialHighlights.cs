@@ -79,24 +79,24 @@ public partial class GameTutorial : MonoBehaviour {
 				GameControll.instance.towerControll.blockGrid[7,1].GetComponent<Block>().tutorialScale();
 				GameControll.instance.cameraControll.gameHuds.gameTutorial.tutorialMarkBlock(GameControll.instance.towerControll.blockGrid[5,29].GetComponent<Block>().climbPointR.position);
 			}else if( GameControll.instance.maxLevel == 3 && tIndex == 2 ){
-				// Searches the nine cells scaled in step 1: rows 5 to 7 by columns 29, 0, 1. t
-				// takes the row and find the column. Both are overwritten together, so the last
-				// hit in check order wins. Example: power-ups on [6,29] and [5,1] give t = 5, find
-				// = 1.
-				int t = 0, find = 0;
-				if( GameControll.instance.towerControll.blockGrid[5,29].GetComponent<Block>().powerUpInstance != null ){t = 5;find = 29;}
-				if( GameControll.instance.towerControll.blockGrid[6,29].GetComponent<Block>().powerUpInstance != null ){t = 6;find = 29;}
-				if( GameControll.instance.towerControll.blockGrid[7,29].GetComponent<Block>().powerUpInstance != null ){t = 7;find = 29;}
-				if( GameControll.instance.towerControll.blockGrid[5,0].GetComponent<Block>().powerUpInstance != null ){t = 5;find = 0;}
-				if( GameControll.instance.towerControll.blockGrid[6,0].GetComponent<Block>().powerUpInstance != null ){t = 6;find = 0;}
-				if( GameControll.instance.towerControll.blockGrid[7,0].GetComponent<Block>().powerUpInstance != null ){t = 7;find = 0;}
-				if( GameControll.instance.towerControll.blockGrid[5,1].GetComponent<Block>().powerUpInstance != null ){t = 5;find = 1;}
-				if( GameControll.instance.towerControll.blockGrid[6,1].GetComponent<Block>().powerUpInstance != null ){t = 6;find = 1;}
-				if( GameControll.instance.towerControll.blockGrid[7,1].GetComponent<Block>().powerUpInstance != null ){t = 7;find = 1;}
-				GameControll.instance.towerControll.blockGrid[t,find].GetComponent<Block>().tutorialPUScale();
+				// Searches the nine cells scaled in step 1: rows 5 to 7 by columns 29, 0, 1.
+				// findRow takes the row and findCol the column. Both are overwritten together, so
+				// the last hit in check order wins. Example: power-ups on [6,29] and [5,1] give
+				// findRow = 5, findCol = 1.
+				int findRow = 0, findCol = 0;
+				if( GameControll.instance.towerControll.blockGrid[5,29].GetComponent<Block>().powerUpInstance != null ){findRow = 5;findCol = 29;}
+				if( GameControll.instance.towerControll.blockGrid[6,29].GetComponent<Block>().powerUpInstance != null ){findRow = 6;findCol = 29;}
+				if( GameControll.instance.towerControll.blockGrid[7,29].GetComponent<Block>().powerUpInstance != null ){findRow = 7;findCol = 29;}
+				if( GameControll.instance.towerControll.blockGrid[5,0].GetComponent<Block>().powerUpInstance != null ){findRow = 5;findCol = 0;}
+				if( GameControll.instance.towerControll.blockGrid[6,0].GetComponent<Block>().powerUpInstance != null ){findRow = 6;findCol = 0;}
+				if( GameControll.instance.towerControll.blockGrid[7,0].GetComponent<Block>().powerUpInstance != null ){findRow = 7;findCol = 0;}
+				if( GameControll.instance.towerControll.blockGrid[5,1].GetComponent<Block>().powerUpInstance != null ){findRow = 5;findCol = 1;}
+				if( GameControll.instance.towerControll.blockGrid[6,1].GetComponent<Block>().powerUpInstance != null ){findRow = 6;findCol = 1;}
+				if( GameControll.instance.towerControll.blockGrid[7,1].GetComponent<Block>().powerUpInstance != null ){findRow = 7;findCol = 1;}
+				GameControll.instance.towerControll.blockGrid[findRow,findCol].GetComponent<Block>().tutorialPUScale();
 				// Only the column comes from the search; the marker row is always 5. Example: a
 				// hit at [7,0] scales [7,0] and marks [5,0].
-				GameControll.instance.cameraControll.gameHuds.gameTutorial.tutorialMarkBlock(GameControll.instance.towerControll.blockGrid[5,find].GetComponent<Block>().climbPointR.position);
+				GameControll.instance.cameraControll.gameHuds.gameTutorial.tutorialMarkBlock(GameControll.instance.towerControll.blockGrid[5,findCol].GetComponent<Block>().climbPointR.position);
 			}else if( GameControll.instance.maxLevel == 4 && tIndex == 1 ){
 				// Twelve cells, rows 5 to 8 by columns 29, 0, 1. Step 2 searches the same twelve.
 				GameControll.instance.towerControll.blockGrid[5,29].GetComponent<Block>().tutorialScale();
@@ -114,24 +114,24 @@ public partial class GameTutorial : MonoBehaviour {
 				GameControll.instance.cameraControll.gameHuds.gameTutorial.tutorialMarkBlock(GameControll.instance.towerControll.blockGrid[5,29].GetComponent<Block>().climbPointR.position);
 			}else if( GameControll.instance.maxLevel == 4 && tIndex == 2 ){
 				// The level 3 search again, now over the twelve cells of step 1 with row 8 added.
-				// Example: power-ups on [8,29] and [6,0] give t = 6, find = 0.
-				int t = 0, find = 0;
-				if( GameControll.instance.towerControll.blockGrid[5,29].GetComponent<Block>().powerUpInstance != null ){t = 5;find = 29;}
-				if( GameControll.instance.towerControll.blockGrid[6,29].GetComponent<Block>().powerUpInstance != null ){t = 6;find = 29;}
-				if( GameControll.instance.towerControll.blockGrid[7,29].GetComponent<Block>().powerUpInstance != null ){t = 7;find = 29;}
-				if( GameControll.instance.towerControll.blockGrid[8,29].GetComponent<Block>().powerUpInstance != null ){t = 8;find = 29;}
-				if( GameControll.instance.towerControll.blockGrid[5,0].GetComponent<Block>().powerUpInstance != null ){t = 5;find = 0;}
-				if( GameControll.instance.towerControll.blockGrid[6,0].GetComponent<Block>().powerUpInstance != null ){t = 6;find = 0;}
-				if( GameControll.instance.towerControll.blockGrid[7,0].GetComponent<Block>().powerUpInstance != null ){t = 7;find = 0;}
-				if( GameControll.instance.towerControll.blockGrid[8,0].GetComponent<Block>().powerUpInstance != null ){t = 8;find = 0;}
-				if( GameControll.instance.towerControll.blockGrid[5,1].GetComponent<Block>().powerUpInstance != null ){t = 5;find = 1;}
-				if( GameControll.instance.towerControll.blockGrid[6,1].GetComponent<Block>().powerUpInstance != null ){t = 6;find = 1;}
-				if( GameControll.instance.towerControll.blockGrid[7,1].GetComponent<Block>().powerUpInstance != null ){t = 7;find = 1;}
-				if( GameControll.instance.towerControll.blockGrid[8,1].GetComponent<Block>().powerUpInstance != null ){t = 8;find = 1;}
-				GameControll.instance.towerControll.blockGrid[t,find].GetComponent<Block>().tutorialPUScale();
+				// Example: power-ups on [8,29] and [6,0] give findRow = 6, findCol = 0.
+				int findRow = 0, findCol = 0;
+				if( GameControll.instance.towerControll.blockGrid[5,29].GetComponent<Block>().powerUpInstance != null ){findRow = 5;findCol = 29;}
+				if( GameControll.instance.towerControll.blockGrid[6,29].GetComponent<Block>().powerUpInstance != null ){findRow = 6;findCol = 29;}
+				if( GameControll.instance.towerControll.blockGrid[7,29].GetComponent<Block>().powerUpInstance != null ){findRow = 7;findCol = 29;}
+				if( GameControll.instance.towerControll.blockGrid[8,29].GetComponent<Block>().powerUpInstance != null ){findRow = 8;findCol = 29;}
+				if( GameControll.instance.towerControll.blockGrid[5,0].GetComponent<Block>().powerUpInstance != null ){findRow = 5;findCol = 0;}
+				if( GameControll.instance.towerControll.blockGrid[6,0].GetComponent<Block>().powerUpInstance != null ){findRow = 6;findCol = 0;}
+				if( GameControll.instance.towerControll.blockGrid[7,0].GetComponent<Block>().powerUpInstance != null ){findRow = 7;findCol = 0;}
+				if( GameControll.instance.towerControll.blockGrid[8,0].GetComponent<Block>().powerUpInstance != null ){findRow = 8;findCol = 0;}
+				if( GameControll.instance.towerControll.blockGrid[5,1].GetComponent<Block>().powerUpInstance != null ){findRow = 5;findCol = 1;}
+				if( GameControll.instance.towerControll.blockGrid[6,1].GetComponent<Block>().powerUpInstance != null ){findRow = 6;findCol = 1;}
+				if( GameControll.instance.towerControll.blockGrid[7,1].GetComponent<Block>().powerUpInstance != null ){findRow = 7;findCol = 1;}
+				if( GameControll.instance.towerControll.blockGrid[8,1].GetComponent<Block>().powerUpInstance != null ){findRow = 8;findCol = 1;}
+				GameControll.instance.towerControll.blockGrid[findRow,findCol].GetComponent<Block>().tutorialPUScale();
 				// As in level 3, the marker row is fixed at 5 and only the column follows the
 				// search.
-				GameControll.instance.cameraControll.gameHuds.gameTutorial.tutorialMarkBlock(GameControll.instance.towerControll.blockGrid[5,find].GetComponent<Block>().climbPointR.position);
+				GameControll.instance.cameraControll.gameHuds.gameTutorial.tutorialMarkBlock(GameControll.instance.towerControll.blockGrid[5,findCol].GetComponent<Block>().climbPointR.position);
 			}else if( GameControll.instance.maxLevel == 5 && tIndex == 1 ){
 				// Level 5 has a single step, and it uses tutorialPUScale on both cells.
 				GameControll.instance.towerControll.blockGrid[5,29].GetComponent<Block>().tutorialPUScale();
