@@ -190,7 +190,7 @@ public partial class GameTutorial : MonoBehaviour {
     /// tutorial8. Leading zeros are plain decimal because C# has no octal literals, so 05 is 5.
     /// Reading a key not listed here through the indexer throws KeyNotFoundException.
     /// </summary>
-    private static System.Collections.Generic.Dictionary<string, int> vn = new System.Collections.Generic.Dictionary<string, int>() {
+    private static System.Collections.Generic.Dictionary<string, int> tutorialStepNumbers = new System.Collections.Generic.Dictionary<string, int>() {
 
         { "tutorial1", 00 },
         { "tutorial2", 00 },
