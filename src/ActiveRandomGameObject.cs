@@ -10,6 +10,6 @@ public class ActiveRandomGameObject : MonoBehaviour
     void OnEnable()
     {
         int selectedItem = Random.Range(0, gameObjectList.Length);
-        gameObjectList[selectedItem].gameObject.SetActive(true);
+        gameObjectList[selectedItem].SetActive(true);
     }
 }
