@@ -238,7 +238,7 @@ public class NPC : MonoBehaviour
         {
             // In Conquer, a closed loop path (first waypoint equal to last) whose current block is
             // open kills the NPC instead of moving it.
-            if (GameControll.instance.typeGameplay == GameControll.gamplayType.Conquer && walkPath[walkPathIndex].transform.parent.GetComponent<Block>().open && walkPath[0] == walkPath[walkPath.Length - 1])
+            if (GameControll.instance.typeGameplay == GameControll.gamplayType.Conquer && walkPath[walkPathIndex].parent.GetComponent<Block>().open && walkPath[0] == walkPath[walkPath.Length - 1])
             {
                 killNPC();
             }
@@ -357,7 +357,7 @@ public class NPC : MonoBehaviour
         // Particles appear at the spawn point while the marker is off and at the marker while it
         // is on. There are none without a marker.
         if (npcMarker != null && !npcMarker.neddleIsOn)
-            Instantiate(deathParticles, spawnPoint.transform.position, Quaternion.identity);
+            Instantiate(deathParticles, spawnPoint.position, Quaternion.identity);
         else if (npcMarker != null)
             Instantiate(deathParticles, npcMarker.transform.position, Quaternion.identity);
 
@@ -408,7 +408,7 @@ public class NPC : MonoBehaviour
 
         AudioSource.PlayClipAtPoint(winSound, GameControll.instance.soundControll.transform.position);
 
-        Instantiate(GameControll.instance.vfxControll.voodieSpawn, this.spawnPoint.transform.position, Quaternion.Euler(new Vector3(-90f, 0.0f, 0.0f)));
+        Instantiate(GameControll.instance.vfxControll.voodieSpawn, this.spawnPoint.position, Quaternion.Euler(new Vector3(-90f, 0.0f, 0.0f)));
 
 
         yield return new WaitForSeconds(0.2f);
@@ -454,29 +454,29 @@ public class NPC : MonoBehaviour
             {
                 walkPathIndex++;
 
-                if (GameControll.instance.typeGameplay == GameControll.gamplayType.Defend && col != walkPath[walkPathIndex].transform.parent.GetComponent<Block>().col)
+                if (GameControll.instance.typeGameplay == GameControll.gamplayType.Defend && col != walkPath[walkPathIndex].parent.GetComponent<Block>().col)
                 {
-                    npcModel.LookAt(walkPath[walkPathIndex].transform.parent);
+                    npcModel.LookAt(walkPath[walkPathIndex].parent);
                 }
 
                 // A block change below the top row stops the NPC in its standing pose.
-                if (ren != walkPath[walkPathIndex].transform.parent.GetComponent<Block>().ren || col != walkPath[walkPathIndex].transform.parent.GetComponent<Block>().col)
+                if (ren != walkPath[walkPathIndex].parent.GetComponent<Block>().ren || col != walkPath[walkPathIndex].parent.GetComponent<Block>().col)
                 {
-                    if (walkPath[walkPathIndex].transform.parent.GetComponent<Block>().ren < GameControll.instance.towerControll.getRen() - 1)
+                    if (walkPath[walkPathIndex].parent.GetComponent<Block>().ren < GameControll.instance.towerControll.getRen() - 1)
                     {
                         forceStand(); //Parche para que no se quede llendo a pelo al llegar al modulo superior
                     }
                 }
 
-                ren = walkPath[walkPathIndex].transform.parent.GetComponent<Block>().ren;
-                col = walkPath[walkPathIndex].transform.parent.GetComponent<Block>().col;
+                ren = walkPath[walkPathIndex].parent.GetComponent<Block>().ren;
+                col = walkPath[walkPathIndex].parent.GetComponent<Block>().col;
 
                 if (ren == GameControll.instance.towerControll.getRen() - 1)
                 {
                     reachTopFlag = true;
                 }
 
-                actualBlock = walkPath[walkPathIndex].transform.parent.GetComponent<Block>();
+                actualBlock = walkPath[walkPathIndex].parent.GetComponent<Block>();
 
                 // A spider crossing a block leaves a web on the block directly beneath it, if that
                 // block is ready for one. The ren > 0 check keeps the grid index in range.
@@ -515,13 +515,13 @@ public class NPC : MonoBehaviour
         {
             if (walkPathIndex + 1 < walkPath.Length)
             {
-                distFromnextSpawn = Vector3.Distance(spawnPoint.position, walkPath[walkPathIndex + 1].transform.parent.GetComponent<Block>().blockMesh.position);
+                distFromnextSpawn = Vector3.Distance(spawnPoint.position, walkPath[walkPathIndex + 1].parent.GetComponent<Block>().blockMesh.position);
             }
 
             if (distFromnextSpawn < distFromSpawn)
             {
-                ren = walkPath[walkPathIndex+ 1 ].transform.parent.GetComponent<Block>().ren;
-                col = walkPath[walkPathIndex + 1].transform.parent.GetComponent<Block>().col;
+                ren = walkPath[walkPathIndex+ 1 ].parent.GetComponent<Block>().ren;
+                col = walkPath[walkPathIndex + 1].parent.GetComponent<Block>().col;
             }
         }
     }
