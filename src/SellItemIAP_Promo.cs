@@ -129,7 +129,7 @@ public class SellItemIAP_Promo : MonoBehaviour, IStoreListener
                 
                 decimal oldpriceWin = m_StoreController.products.WithID("com.rensavia.kleptocatsblast.promo_1").metadata.localizedPrice;
                 
-                pack1Old.text = "" + System.Convert.ToDecimal(2) * oldpriceWin;
+                pack1Old.text = "" + 2 * oldpriceWin;
             }
 
             
@@ -282,7 +282,7 @@ public class SellItemIAP_Promo : MonoBehaviour, IStoreListener
             
             decimal oldpriceWin = m_StoreController.products.WithID("com.rensavia.kleptocatsblast.promo_1").metadata.localizedPrice;
             
-            pack1Old.text = "" + System.Convert.ToDecimal(2) * oldpriceWin;
+            pack1Old.text = "" + 2 * oldpriceWin;
 
         }
     
@@ -306,7 +306,7 @@ public class SellItemIAP_Promo : MonoBehaviour, IStoreListener
             
             decimal oldpriceWin = m_StoreController.products.WithID("com.rensavia.kleptocatsblast.promo_1").metadata.localizedPrice;
             
-            pack1Old.text = "" + System.Convert.ToDecimal(2) * oldpriceWin;
+            pack1Old.text = "" + 2 * oldpriceWin;
         }
 
         
